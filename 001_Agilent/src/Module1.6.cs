@@ -1,0 +1,1126 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using std;
+
+internal partial class Module1
+{
+	internal unsafe static ms_scan_rec_t* dhq(ms_scan_rec_t* self)
+	{
+		*(int*)self = 1;
+		*(int*)((byte*)self + 4) = 1;
+		*(int*)((byte*)self + 8) = 1;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(int*)((byte*)self + 24) = 1;
+		*(int*)((byte*)self + 28) = 1;
+		*(double*)((byte*)self + 32) = 0.0;
+		*(double*)((byte*)self + 40) = 0.0;
+		*(double*)((byte*)self + 48) = 0.0;
+		*(int*)((byte*)self + 56) = 64;
+		*(int*)((byte*)self + 60) = 0;
+		*(double*)((byte*)self + 64) = 0.0;
+		*(double*)((byte*)self + 72) = 0.0;
+		*(double*)((byte*)self + 80) = 0.0;
+		*(double*)((byte*)self + 88) = 1.0;
+		*(double*)((byte*)self + 96) = 0.0;
+		*(int*)((byte*)self + 104) = 0;
+		*(int*)((byte*)self + 108) = 0;
+		*(int*)((byte*)self + 112) = 0;
+		*(int*)((byte*)self + 120) = 1;
+		*(double*)((byte*)self + 128) = 0.0;
+		dhp((idx_format_t*)((byte*)self + 136));
+		return self;
+	}
+
+	internal unsafe static archer_start_delta_t* dhr(archer_start_delta_t* self)
+	{
+		*(double*)self = 0.0;
+		*(double*)((byte*)self + 8) = 1.0;
+		return self;
+	}
+
+	internal unsafe static compress_req_t* dht(compress_req_t* self, ms_scan_rec_t* in_rec)
+	{
+		*(int*)((byte*)self + 8) = *(int*)((byte*)in_rec + 152);
+		*(int*)((byte*)self + 16) = *(int*)((byte*)in_rec + 160);
+		*(int*)((byte*)self + 12) = *(int*)((byte*)in_rec + 156);
+		*(double*)((byte*)self + 24) = *(double*)((byte*)in_rec + 168);
+		return self;
+	}
+
+	internal unsafe static void dhu(compress_req_t* self, int comp_flags)
+	{
+		*(int*)((byte*)self + 4) = comp_flags;
+	}
+
+	/// <summary>
+	/// Run-length encodes fullArray into compArray and returns the number of ints written, or 0
+	/// when fullArray is null or maxCompLen is below 2. Word 0 is a header whose top four bits are
+	/// 1010 and whose low 28 bits hold fullLen. After it, a zero or negative word is a run of zero
+	/// bins and a positive word is one bin value.
+	/// </summary>
+	internal unsafe static int dhy(RlzIntCompress* self, int* fullArray, int fullLen, int firstBin, RlzMetrics* metrics, int* compArray, int maxCompLen)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		// Metrics start out as "nothing found", with -1 for the peak and the first and last
+		// non-zero bins. They are filled in during the same pass that does the encoding.
+		if (metrics != null)
+		{
+			*(int*)metrics = firstBin;
+			*(int*)((byte*)metrics + 28) = fullLen;
+			*(int*)((byte*)metrics + 24) = 0;
+			*(int*)((byte*)metrics + 12) = -1;
+			*(int*)((byte*)metrics + 16) = -1;
+			*(int*)((byte*)metrics + 4) = -1;
+			*(int*)((byte*)metrics + 8) = -1;
+			*(int*)((byte*)metrics + 32) = 0;
+		}
+		if (fullArray != null && maxCompLen >= 2)
+		{
+			*compArray = (fullLen & 268435455) | -1610612736;
+			int zeroRun = 0;
+			int bin = firstBin;
+			int count = 1;
+			bool started = false;
+			for (int index = 0; index < fullLen; index++)
+			{
+				int value = fullArray[index];
+				if (metrics != null)
+				{
+					// The comparison is strict, so when values tie the first bin with the largest
+					// value is kept.
+					if (value > *(int*)((byte*)metrics + 12))
+					{
+						*(int*)((byte*)metrics + 12) = value;
+						*(int*)((byte*)metrics + 16) = bin;
+					}
+					// Only positive values count toward the non-zero bin count and the summed
+					// intensity. Negative inputs are still written out as data words, but they
+					// would be read back as zero runs.
+					if (value > 0)
+					{
+						*(int*)((byte*)metrics + 24) = *(int*)((byte*)metrics + 24) + 1;
+						*(int*)((byte*)metrics + 32) = *(int*)((byte*)metrics + 32) + value;
+						*(int*)((byte*)metrics + 8) = bin;
+						if (*(int*)((byte*)metrics + 4) < 0)
+						{
+							*(int*)((byte*)metrics + 4) = bin;
+						}
+					}
+				}
+				if (value == 0)
+				{
+					bin++;
+					zeroRun++;
+				}
+				else
+				{
+					// The first non-zero value always gets a skip word, even -0 when bin 0 is set,
+					// so that a reader can find the starting offset. Later skip words are written
+					// only after a gap.
+					if (zeroRun > 0 || !started)
+					{
+						// A gap of exactly one bin is written as 0 rather than -1. A reader must
+						// therefore treat a 0 word as a single zero bin.
+						if (zeroRun == 1 && started)
+						{
+							compArray[count] = 0;
+							count++;
+						}
+						else
+						{
+							compArray[count] = -zeroRun;
+							count++;
+							started = true;
+						}
+						zeroRun = 0;
+						// Output is checked after every write, so input that doesn't fit is cut
+						// off at maxCompLen words. It is never an error, and the metrics then only
+						// cover the bins seen up to that point.
+						if (count >= maxCompLen)
+						{
+							break;
+						}
+					}
+					compArray[count] = value;
+					count++;
+					bin++;
+					if (count >= maxCompLen)
+					{
+						break;
+					}
+				}
+			}
+			// When every bin is zero, the output is the header plus -firstBin, giving 2 words.
+			// Zero runs at the end are never written.
+			if (count == 1)
+			{
+				compArray[1] = -firstBin;
+				count = 2;
+			}
+			if (metrics != null)
+			{
+				*(int*)((byte*)metrics + 20) = count * 4;
+			}
+			return count;
+		}
+		return 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dhz(RlzIntCompress* self, int* compArray, int compArrayLength)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		// The data is treated as compressed when the header nibble is 1010 and the second word, if
+		// there is one, is not a positive value. A stream that starts with an ordinary data value
+		// fails this check.
+		if (compArray != null && compArrayLength >= 1 && (*compArray & -268435456) == -1610612736)
+		{
+			if (compArrayLength >= 2 && compArray[1] > 0)
+			{
+				return false;
+			}
+			return true;
+		}
+		return false;
+	}
+
+	internal unsafe static int dia(RlzIntCompress* self, int* compArray, int compArrayLength)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (compArray != null && compArrayLength >= 1)
+		{
+			uint header = (uint)(*compArray);
+			// 2684354560 is 0xA0000000, the same header tag that dhy writes. The result is the
+			// 28-bit uncompressed length, or -1 if the array is not compressed.
+			if ((header & 0xF0000000u) == 2684354560u && (compArrayLength < 2 || compArray[1] <= 0))
+			{
+				return (int)(header & 0xFFFFFFFu);
+			}
+		}
+		return -1;
+	}
+
+	internal unsafe static int dic(RlzIntCompress* self)
+	{
+		return *(int*)((byte*)self + 4);
+	}
+
+	internal unsafe static int dii(RlzByteCompress* self, byte* compArray, int compArrayLength)
+	{
+		*(int*)((byte*)self + 24) = 0;
+		// Byte-buffer version of dia. Offset 3 is the top byte of the little-endian header word,
+		// and 144 is 0x90, so this format uses a different tag nibble from the int version.
+		if (compArray == null || compArrayLength < 1 || compArray[3] != 144 || compArrayLength >= 2 && *(int*)(compArray + 4) > 0)
+		{
+			return -1;
+		}
+		return *(int*)compArray & 0xFFFFFFF;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dij(RlzByteCompress* self, byte* compArray, int compArrayLength)
+	{
+		*(int*)((byte*)self + 24) = 0;
+		if (compArray != null && compArrayLength >= 1)
+		{
+			if (compArray[3] != 144)
+			{
+				return false;
+			}
+			if (compArrayLength >= 2 && *(int*)(compArray + 4) > 0)
+			{
+				return false;
+			}
+			return true;
+		}
+		return false;
+	}
+
+	internal unsafe static int dim(RlzByteCompress* self)
+	{
+		return *(int*)((byte*)self + 24);
+	}
+
+	/// <summary>
+	/// Both constructors set the same defaults, 330.0 and 500.0. enableLogging is not stored.
+	/// </summary>
+	internal unsafe static TofCalibration* dip(TofCalibration* self)
+	{
+		*(int*)((byte*)self + 24) = 0;
+		*(int*)((byte*)self + 28) = 0;
+		*(int*)self = 0;
+		*(double*)((byte*)self + 8) = 330.0;
+		*(double*)((byte*)self + 16) = 500.0;
+		return self;
+	}
+
+	internal unsafe static TofCalibration* dip(TofCalibration* self, [MarshalAs(UnmanagedType.U1)] bool enableLogging)
+	{
+		*(int*)((byte*)self + 24) = 0;
+		*(int*)((byte*)self + 28) = 0;
+		*(int*)self = 0;
+		*(double*)((byte*)self + 8) = 330.0;
+		*(double*)((byte*)self + 16) = 500.0;
+		return self;
+	}
+
+	internal unsafe static void diq(TofCalibration* self)
+	{
+	}
+
+	internal unsafe static void dir(TofCalibration* self)
+	{
+		din(self);
+	}
+
+	[SpecialName]
+	internal unsafe static TofCalibration* dip(TofCalibration* self, TofCalibration* rhs)
+	{
+		dio(self, rhs);
+		return self;
+	}
+
+	/// <summary>
+	/// Self-assignment is skipped so that din does not release state that dio would then copy from.
+	/// </summary>
+	internal unsafe static TofCalibration* dis(TofCalibration* self, TofCalibration* rhs)
+	{
+		if (self != rhs)
+		{
+			din(self);
+			dio(self, rhs);
+		}
+		return self;
+	}
+
+	internal unsafe static int dit(TofCalibration* self)
+	{
+		return *(int*)self;
+	}
+
+	internal unsafe static double diu(TofCalibration* self)
+	{
+		return *(double*)((byte*)self + 8);
+	}
+
+	internal unsafe static void diu(TofCalibration* self, double newValue)
+	{
+		// Negative values are clamped to 0.0, and NaN fails the >= test, so it is stored as 0.0
+		// too.
+		if (newValue >= 0.0)
+		{
+			*(double*)((byte*)self + 8) = newValue;
+		}
+		else
+		{
+			*(double*)((byte*)self + 8) = 0.0;
+		}
+	}
+
+	internal unsafe static double div(TofCalibration* self)
+	{
+		return *(double*)((byte*)self + 16);
+	}
+
+	internal unsafe static void div(TofCalibration* self, double newValue)
+	{
+		if (newValue >= 0.0)
+		{
+			*(double*)((byte*)self + 16) = newValue;
+		}
+		else
+		{
+			*(double*)((byte*)self + 16) = 0.0;
+		}
+	}
+
+	internal unsafe static int diw(TofCalibration* self)
+	{
+		return *(int*)((byte*)self + 24);
+	}
+
+	internal unsafe static void dix(TofCalibration* self)
+	{
+		din(self);
+	}
+
+	internal unsafe static void dja(TofCalibration* self, int size, double* times, double* masses)
+	{
+		dja(self, size, false, times, masses);
+	}
+
+	internal unsafe static void djc(TofCalibration* self, int size, double* times, double* masses)
+	{
+		djc(self, size, false, times, masses, true);
+	}
+
+	internal static double pow(double _X, int _Y)
+	{
+		return djw(_X, _Y);
+	}
+
+	/// <summary>
+	/// Model y = a1·(x − a2)², with partial derivatives dy/da1 = (x − a2)² and dy/da2 = 2·a1·(a2 −
+	/// x). The arrays use 1-based indexing, so a[0] and dyda[0] are never touched.
+	/// </summary>
+	internal unsafe static void fmCalib(double x, double* a, double* y, double* dyda, int __unnamed004)
+	{
+		double center = a[2];
+		double square = center * center - center * 2.0 * x + x * x;
+		*y = a[1] * square;
+		dyda[1] = square;
+		dyda[2] = (a[2] - x) * (a[1] * 2.0);
+	}
+
+	internal unsafe static int NonLinearMassCalib(double* time, double* mass, int numPoints, TAG_MAT_REGRESSION* fp)
+	{
+		return NonLinearMassCalib(5E-07, 2000.0, time, mass, mass, numPoints, fp);
+	}
+
+	/// <summary>
+	/// Fills the 1-based p with the powers x^k for each flag set in calcX. calcX[0] selects the
+	/// constant term. Only flags up to 15 are looked at, so p can end up with fewer than np entries
+	/// filled.
+	/// </summary>
+	internal unsafe static void funcs(double x, double* p, bool* calcX, int np)
+	{
+		short index = 1;
+		double power = 1.0;
+		if (*(byte*)calcX != 0)
+		{
+			p[1] = 1.0;
+			index = 2;
+		}
+		short flagIndex = 1;
+		while (index <= np)
+		{
+			power *= x;
+			if (*((byte*)calcX + flagIndex) != 0)
+			{
+				p[index] = power;
+				index = (short)(index + 1);
+			}
+			flagIndex = (short)(flagIndex + 1);
+			if (flagIndex > 15)
+			{
+				break;
+			}
+		}
+	}
+
+	internal unsafe static int* djm(int nl, int nh)
+	{
+		// The returned pointer is moved so that v[nl]..v[nh] index into the block. The extra 8
+		// bytes give room for one spare element. djn has to be passed the same nl to get back the
+		// real base pointer.
+		int* block = (int*)malloc((uint)((nh - nl) * 4 + 8));
+		if (block == null)
+		{
+			return null;
+		}
+		return block - nl + 1;
+	}
+
+	internal unsafe static void djn(int* v, int nl, int __unnamed002)
+	{
+		if (v != null)
+		{
+			free(v + nl - 1);
+		}
+	}
+
+	internal unsafe static double** djo(int nrl, int nrh, int ncl, int nch)
+	{
+		int rowCount = nrh - nrl + 1;
+		int columnCount = nch - ncl + 1;
+		// Matrix with index ranges [nrl..nrh][ncl..nch]. There is a single row-pointer array and
+		// one contiguous data block, so row i is row i−1 plus columnCount. For example, rows 1..3
+		// and columns 1..4 give 12 doubles.
+		double** rows = (double**)malloc((uint)(rowCount * sizeof(double*) + sizeof(double*)));
+		if (rows == null)
+		{
+			return null;
+		}
+		rows = rows + 1 - nrl;
+		double* data = (double*)malloc((uint)(columnCount * rowCount * sizeof(double) + sizeof(double)));
+		rows[nrl] = data;
+		if (data == null)
+		{
+			free(rows + nrl - 1);
+			return null;
+		}
+		rows[nrl] = data + 1 - ncl;
+		for (int i = nrl + 1; i <= nrh; i++)
+		{
+			rows[i] = rows[i - 1] + columnCount;
+		}
+		return rows;
+	}
+
+	internal unsafe static void djp(double** m, int nrl, int __unnamed002, int ncl, int __unnamed004)
+	{
+		if (m != null)
+		{
+			// Frees the data block first, through row nrl's pointer, and then the row-pointer
+			// array. Both offsets undo the shifts made in djo.
+			free(m[nrl] + ncl - 1);
+			free(m + nrl - 1);
+		}
+	}
+
+	internal unsafe static double* djq(int nl, int nh)
+	{
+		double* block = (double*)malloc((uint)((nh - nl) * 8 + 16));
+		if (block == null)
+		{
+			return null;
+		}
+		return block - nl + 1;
+	}
+
+	internal unsafe static void djr(double* v, int nl, int __unnamed002)
+	{
+		if (v != null)
+		{
+			free(v + nl - 1);
+		}
+	}
+
+	/// <summary>
+	/// Computes sqrt(a² + b²) with the larger value factored out, which avoids overflow or
+	/// underflow from squaring. If both values are below double epsilon, it returns 0.
+	/// </summary>
+	internal static double djs(double a, double b)
+	{
+		double absA = Math.Abs(a);
+		double absB = Math.Abs(b);
+		double ratio;
+		if (absA > absB)
+		{
+			ratio = absB / absA;
+			return Math.Sqrt(ratio * ratio + 1.0) * absA;
+		}
+		if (absB < 2.220446049250313E-16)
+		{
+			return 0.0;
+		}
+		ratio = absA / absB;
+		return absB * Math.Sqrt(ratio * ratio + 1.0);
+	}
+
+	internal static double djw(double _X, int _Y)
+	{
+		// Exponentiation by squaring. For example, x^5 = x·x⁴ and needs 3 multiplies. A negative
+		// exponent returns the reciprocal, so x = 0 with _Y < 0 gives infinity.
+		uint exponent = (_Y >= 0) ? (uint)_Y : (uint)(-_Y);
+		double product = 1.0;
+		while (true)
+		{
+			if ((exponent & 1) != 0)
+			{
+				product *= _X;
+			}
+			exponent >>= 1;
+			if (exponent == 0)
+			{
+				break;
+			}
+			_X *= _X;
+		}
+		double result;
+		if (_Y < 0)
+		{
+			result = 1.0 / product;
+		}
+		else
+		{
+			result = product;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Resets everything to defaults: 10, 0, and weighting 6. The coefficient buffer is deleted and
+	/// then the fit state (dkf) and cached tables (dke) are cleared.
+	/// </summary>
+	internal unsafe static void dka(TofCalStepPolynomial* self)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		void* coefficients = *(void**)((byte*)self + 36);
+		if (coefficients != null)
+		{
+			delete(coefficients);
+		}
+		*(int*)((byte*)self + 36) = 0;
+		*(int*)((byte*)self + 32) = 0;
+		*(double*)((byte*)self + 8) = 0.0;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(int*)((byte*)self + 24) = 10;
+		*(int*)((byte*)self + 28) = 0;
+		*(int*)((byte*)self + 40) = 6;
+		dkf(self);
+		dke(self);
+	}
+
+	internal unsafe static void dke(TofCalStepPolynomial* self)
+	{
+		delete(*(void**)((byte*)self + 52));
+		*(int*)((byte*)self + 52) = 0;
+		*(int*)((byte*)self + 44) = 0;
+		*(int*)((byte*)self + 48) = 0;
+		*(sbyte*)((byte*)self + 56) = 0;
+	}
+
+	internal unsafe static void dkf(TofCalStepPolynomial* self)
+	{
+		*(double*)((byte*)self + 64) = 0.0;
+		*(double*)((byte*)self + 72) = 0.0;
+		*(int*)((byte*)self + 80) = 0;
+		*(sbyte*)((byte*)self + 84) = 0;
+		delete(*(void**)((byte*)self + 92));
+		*(int*)((byte*)self + 92) = 0;
+		*(int*)((byte*)self + 88) = 0;
+		*(double*)((byte*)self + 96) = 0.0;
+		*(double*)((byte*)self + 104) = 0.0;
+	}
+
+	internal unsafe static TofCalStepPolynomial* dkh(TofCalStepPolynomial* self, TofCalStepPolynomial* rhs)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (self != rhs)
+		{
+			dka(self);
+			dkb(self, rhs);
+		}
+		return self;
+	}
+
+	internal unsafe static TofCalStep* dki(TofCalStepPolynomial* self)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		// Heap-allocates a copy of 112 bytes. If dkc throws, the finally block frees the raw
+		// memory so it does not leak.
+		TofCalStepPolynomial* copy = (TofCalStepPolynomial*)@new(112u);
+		bool constructed = false;
+		TofCalStepPolynomial* result;
+		try
+		{
+			if (copy == null)
+			{
+				result = null;
+			}
+			else
+			{
+				result = dkc(copy, self);
+			}
+			constructed = true;
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete(copy);
+			}
+		}
+		return (TofCalStep*)result;
+	}
+
+	internal unsafe static void dkj(TofCalStepPolynomial* self, double tminValue)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		// Changing the range, the power flags or the weighting clears the fit results and cached
+		// data. This means an old fit is never reported for new settings. Setting the same value
+		// again keeps them.
+		if (*(double*)((byte*)self + 8) != tminValue)
+		{
+			dkf(self);
+			dke(self);
+		}
+		*(double*)((byte*)self + 8) = tminValue;
+	}
+
+	internal unsafe static double dkj(TofCalStepPolynomial* self)
+	{
+		return *(double*)((byte*)self + 8);
+	}
+
+	internal unsafe static void dkk(TofCalStepPolynomial* self, double tmaxValue)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (*(double*)((byte*)self + 16) != tmaxValue)
+		{
+			dkf(self);
+			dke(self);
+		}
+		*(double*)((byte*)self + 16) = tmaxValue;
+	}
+
+	internal unsafe static double dkk(TofCalStepPolynomial* self)
+	{
+		return *(double*)((byte*)self + 16);
+	}
+
+	internal unsafe static int dkl(TofCalStepPolynomial* self)
+	{
+		return *(int*)((byte*)self + 24);
+	}
+
+	internal unsafe static void dkm(TofCalStepPolynomial* self, int powerFlags)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (*(int*)((byte*)self + 28) != powerFlags)
+		{
+			dkf(self);
+			dke(self);
+		}
+		*(int*)((byte*)self + 28) = powerFlags;
+	}
+
+	internal unsafe static int dkm(TofCalStepPolynomial* self)
+	{
+		return *(int*)((byte*)self + 28);
+	}
+
+	internal unsafe static void dkn(TofCalStepPolynomial* self, TofCal_CalWtEnum weighting)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (*(int*)((byte*)self + 40) != (int)weighting)
+		{
+			dkf(self);
+			dke(self);
+		}
+		*(int*)((byte*)self + 40) = (int)weighting;
+	}
+
+	internal unsafe static TofCal_CalWtEnum dkn(TofCalStepPolynomial* self)
+	{
+		return (TofCal_CalWtEnum)(*(int*)((byte*)self + 40));
+	}
+
+	internal unsafe static int dko(TofCalStepPolynomial* self)
+	{
+		return *(int*)((byte*)self + 4);
+	}
+
+	internal unsafe static TofCalFormula dkp(TofCalStepPolynomial* self)
+	{
+		return TofCalFormula.Polynomial;
+	}
+
+	internal unsafe static int dkq(TofCalStepPolynomial* self)
+	{
+		return *(int*)((byte*)self + 32);
+	}
+
+	/// <summary>
+	/// Returns the spread (max − min) of the differences m1 − m2, optionally divided by scale. Any
+	/// NaN input is returned straight away. A size of 0 gives 0.
+	/// </summary>
+	internal unsafe static double dle(TofCalStepPolynomial* self, int size, double* m1, double* m2, double* scale)
+	{
+		double minDiff = 0.0;
+		double maxDiff = 0.0;
+		for (int i = 0; i < size; i++)
+		{
+			if (_isnan(m1[i]) != 0)
+			{
+				return m1[i];
+			}
+			if (_isnan(m2[i]) != 0)
+			{
+				return m2[i];
+			}
+			double diff = m1[i] - m2[i];
+			if (scale != null)
+			{
+				diff /= scale[i];
+			}
+			if (i == 0)
+			{
+				minDiff = diff;
+				maxDiff = diff;
+			}
+			if (diff < minDiff)
+			{
+				minDiff = diff;
+			}
+			if (diff > maxDiff)
+			{
+				maxDiff = diff;
+			}
+		}
+		return maxDiff - minDiff;
+	}
+
+	/// <summary>
+	/// Counts set bits among the low 16 bits only. For example, 0x1_0003 gives 2.
+	/// </summary>
+	internal static int BitsSet(int flags)
+	{
+		int count = 0;
+		int bit = 1;
+		uint remaining = 16u;
+		do
+		{
+			if ((bit & flags) > 0)
+			{
+				count++;
+			}
+			bit *= 2;
+			remaining--;
+		}
+		while (remaining > 0);
+		return count;
+	}
+
+	internal unsafe static TofCalStepTraditional* dlm(TofCalStepTraditional* self, TofCalStepTraditional* rhs)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (self != rhs)
+		{
+			*(double*)((byte*)self + 8) = *(double*)((byte*)rhs + 8);
+			*(double*)((byte*)self + 16) = *(double*)((byte*)rhs + 16);
+			*(int*)((byte*)self + 28) = *(int*)((byte*)rhs + 28);
+			*((byte*)self + 24) = *((byte*)rhs + 24);
+		}
+		return self;
+	}
+
+	internal unsafe static TofCalStep* dln(TofCalStepTraditional* self)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		TofCalStepTraditional* copy = (TofCalStepTraditional*)@new(32u);
+		bool constructed = false;
+		TofCalStepTraditional* result;
+		try
+		{
+			if (copy == null)
+			{
+				result = null;
+			}
+			else
+			{
+				result = dlj(copy, self);
+			}
+			constructed = true;
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				delete(copy);
+			}
+		}
+		return (TofCalStep*)result;
+	}
+
+	internal unsafe static void dlo(TofCalStepTraditional* self, TofCal_CalWtEnum weighting)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 28) = (int)weighting;
+	}
+
+	internal unsafe static TofCal_CalWtEnum dlo(TofCalStepTraditional* self)
+	{
+		return (TofCal_CalWtEnum)(*(int*)((byte*)self + 28));
+	}
+
+	internal unsafe static void dlp(TofCalStepTraditional* self, double aValue)
+	{
+		*(double*)((byte*)self + 8) = aValue;
+	}
+
+	internal unsafe static double dlp(TofCalStepTraditional* self)
+	{
+		return *(double*)((byte*)self + 8);
+	}
+
+	internal unsafe static void dlq(TofCalStepTraditional* self, double toValue)
+	{
+		*(double*)((byte*)self + 16) = toValue;
+	}
+
+	internal unsafe static double dlq(TofCalStepTraditional* self)
+	{
+		return *(double*)((byte*)self + 16);
+	}
+
+	internal unsafe static int dlr(TofCalStepTraditional* self)
+	{
+		return *(int*)((byte*)self + 4);
+	}
+
+	internal unsafe static TofCalFormula dls(TofCalStepTraditional* self)
+	{
+		return TofCalFormula.Traditional;
+	}
+
+	internal unsafe static int dlt(TofCalStepTraditional* self)
+	{
+		return 2;
+	}
+
+	internal unsafe static void dlv(TofCalStepTraditional* self, double* coefficients)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		coefficients[0] = *(double*)((byte*)self + 8);
+		coefficients[1] = *(double*)((byte*)self + 16);
+	}
+
+	/// <summary>
+	/// The traditional model is t = sqrt(m)/A + t0. A negative mass maps to t0 instead of NaN, and
+	/// A = 0 gives infinity.
+	/// </summary>
+	internal unsafe static double dly(TofCalStepTraditional* self, double mass)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		if (mass < 0.0)
+		{
+			return *(double*)((byte*)self + 16);
+		}
+		return Math.Sqrt(mass) / *(double*)((byte*)self + 8) + *(double*)((byte*)self + 16);
+	}
+
+	internal unsafe static S_SpecInfo* dmd(S_SpecInfo* self)
+	{
+		*(double*)self = 0.0;
+		*(double*)((byte*)self + 8) = 0.0;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(double*)((byte*)self + 24) = 0.0;
+		*(double*)((byte*)self + 32) = 0.0;
+		return self;
+	}
+
+	internal unsafe static S_StatInfo* dme(S_StatInfo* self)
+	{
+		*(int*)self = 0;
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(int*)((byte*)self + 12) = 0;
+		return self;
+	}
+
+	internal unsafe static void dmf(S_StatInfo* self)
+	{
+		*(int*)self = 0;
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(int*)((byte*)self + 12) = 0;
+	}
+
+	internal unsafe static S_PeakInfo* dmg(S_PeakInfo* self)
+	{
+		*(int*)self = 0;
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(double*)((byte*)self + 16) = 0.0;
+		*(double*)((byte*)self + 24) = 0.0;
+		*(double*)((byte*)self + 32) = 0.0;
+		*(double*)((byte*)self + 40) = 0.0;
+		*(double*)((byte*)self + 48) = 0.0;
+		*(double*)((byte*)self + 56) = 0.0;
+		*(double*)((byte*)self + 64) = 0.0;
+		return self;
+	}
+
+	internal unsafe static S_PeakLocateParameters* dmh(S_PeakLocateParameters* self)
+	{
+		*(int*)self = 2;
+		*(double*)((byte*)self + 8) = 0.4;
+		return self;
+	}
+
+	internal unsafe static void* dmi(pt* self, uint flags)
+	{
+		dmw(self);
+		if ((flags & 1) != 0)
+		{
+			delete(self);
+		}
+		return self;
+	}
+
+	internal unsafe static ps* dmj(ps* self)
+	{
+		dhn((S_BaselineParameters*)self);
+		dho((S_PeakFilterParameters*)((byte*)self + 40));
+		dmh((S_PeakLocateParameters*)((byte*)self + 160));
+		dhm((S_SpectrumParameters*)((byte*)self + 176));
+		dmd((S_SpecInfo*)((byte*)self + 216));
+		dme((S_StatInfo*)((byte*)self + 256));
+		*(double*)((byte*)self + 208) = 20.0;
+		return self;
+	}
+
+	internal unsafe static void dmo(pt* self)
+	{
+		dmw(self);
+	}
+
+	internal unsafe static pu* dmp(pt* self, pu* result)
+	{
+		*(S_PeakInfo**)result = *(S_PeakInfo**)self;
+		ahi((_Iterator_base0*)result, self);
+		return result;
+	}
+
+	internal unsafe static pu* dmq(pt* self, pu* result)
+	{
+		*(S_PeakInfo**)result = *(S_PeakInfo**)((byte*)self + 4);
+		ahi((_Iterator_base0*)result, self);
+		return result;
+	}
+
+	internal unsafe static uint dmr(pt* self)
+	{
+		// The byte span between end and begin, divided by sizeof(S_PeakInfo), which is 80.
+		return (uint)((*(int*)((byte*)self + 4) - *(int*)self) / 80);
+	}
+
+	internal unsafe static S_PeakInfo* dms(pu* self)
+	{
+		return *(S_PeakInfo**)self;
+	}
+
+	internal unsafe static S_PeakInfo* dmt(pu* self)
+	{
+		return *(S_PeakInfo**)self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dmv(pv* self, pv* _Right)
+	{
+		return *(int*)self != *(int*)_Right;
+	}
+
+	/// <summary>
+	/// Only frees the buffer when begin is non-null. All three pointers are then zeroed so a second
+	/// call does nothing.
+	/// </summary>
+	internal unsafe static void dmw(pt* self)
+	{
+		if (*(int*)self != 0)
+		{
+			dvo((_Container_base0*)self);
+			delete(*(void**)self);
+			*(int*)self = 0;
+			*(int*)((byte*)self + 4) = 0;
+			*(int*)((byte*)self + 8) = 0;
+		}
+	}
+
+	internal unsafe static pu* dmx(pu* self, S_PeakInfo* _Parg, _Container_base0* _Pvector)
+	{
+		*(S_PeakInfo**)self = _Parg;
+		ahi((_Iterator_base0*)self, _Pvector);
+		return self;
+	}
+
+	internal unsafe static pu* dmu(pu* self)
+	{
+		*(int*)self = *(int*)self + 80;
+		return self;
+	}
+
+	internal unsafe static S_PeakInfo* dmy(pv* self)
+	{
+		return *(S_PeakInfo**)self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool dmz(pv* self, pv* _Right)
+	{
+		return *(int*)self == *(int*)_Right;
+	}
+
+	internal unsafe static S_PeakInfo* dna(S_PeakInfo* _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static void dnb(pt* self, S_PeakInfo* _First, S_PeakInfo* _Last)
+	{
+	}
+
+	internal unsafe static py* dnc(px* self, py* result)
+	{
+		return result;
+	}
+
+	internal unsafe static void dnd(py* self, S_PeakInfo* _Ptr, uint _Count)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static pv* dne(pv* self, S_PeakInfo* _Parg, _Container_base0* _Pvector)
+	{
+		*(S_PeakInfo**)self = _Parg;
+		ahi((_Iterator_base0*)self, _Pvector);
+		return self;
+	}
+
+	internal unsafe static pv* dnf(pv* self)
+	{
+		*(int*)self = *(int*)self + 80;
+		return self;
+	}
+
+	internal unsafe static void dng(pv* self, pv* other)
+	{
+	}
+
+	internal unsafe static void dnh(qb* self, S_PeakInfo* _Ptr, uint __unnamed001)
+	{
+		delete(_Ptr);
+	}
+
+	internal unsafe static py* dni(py* self)
+	{
+		return self;
+	}
+
+	internal unsafe static qb* dnj(qb* self)
+	{
+		return self;
+	}
+
+	internal unsafe static S_PeakInfo* dnm(S_PeakInfo* _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static void dnn(S_PeakInfo* _First, S_PeakInfo* _Last, py* _Al)
+	{
+	}
+
+	internal unsafe static pt* dno(pt* self)
+	{
+		*(int*)self = 0;
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static void dnp(pt* self)
+	{
+		dvo((_Container_base0*)self);
+		*(int*)((byte*)self + 4) = *(int*)self;
+	}
+
+	internal unsafe static px* dnq(px* self, qb* allocator)
+	{
+		*(int*)self = 0;
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		return self;
+	}
+
+	internal unsafe static qc* dnr(qc* self)
+	{
+		*(int*)self = 0;
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		return self;
+	}
+}
