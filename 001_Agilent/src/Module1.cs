@@ -51,9 +51,6 @@ internal partial class Module1
         [DllImport("KERNEL32.dll", EntryPoint="EncodePointer"), SecurityCritical, SuppressUnmanagedCodeSecurity, ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
         public static unsafe extern void* EncodePointer(void* Ptr);
 
-        [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-        internal static extern unsafe void* @new(uint p0);
-
         [SuppressUnmanagedCodeSecurity, DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
         internal static extern int __CxxQueryExceptionSize();
 
@@ -62,9 +59,6 @@ internal partial class Module1
 
         [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged), DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
         internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
-
-        [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-        internal static extern unsafe void delete(void* p0);
 
         [SuppressUnmanagedCodeSecurity, DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
         internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
