@@ -313,7 +313,7 @@ namespace TorraTec
             if (browserDialogInDir.ShowDialog() == DialogResult.OK)
             {
                 // The out_dirs root itself is refused, so each run writes to its own subfolder.
-                if (browserDialogInDir.SelectedPath == parentDir + "\\out_dirs")
+                if (browserDialogInDir.SelectedPath == Path.Combine(parentDir, "out_dirs"))
                 {
                     MessageBox.Show("You have selected the root folder for storing output files." +
                         "\nPlease choose or create a subdirectory.", "Output Directory", MessageBoxButtons.OK,
@@ -323,10 +323,10 @@ namespace TorraTec
                 {
                     textBox_OutDir.Text = browserDialogInDir.SelectedPath;
                     // The report name is built from the last path segment. For example,
-                    // "C:\\qc\\out_dirs\\runA" gives "runA_report.msqc". A path ending in '\\'
+                    // "C:\\qc\\out_dirs\\runA" gives "runA_report.msqc". A path ending in the separator
                     // gives an empty segment, and so "_report.msqc".
-                    directoryName = textBox_OutDir.Text.Substring(textBox_OutDir.Text.LastIndexOf('\\') + 1,
-                        textBox_OutDir.Text.Length - textBox_OutDir.Text.LastIndexOf('\\') - 1);
+                    directoryName = textBox_OutDir.Text.Substring(textBox_OutDir.Text.LastIndexOf(Path.DirectorySeparatorChar) + 1,
+                        textBox_OutDir.Text.Length - textBox_OutDir.Text.LastIndexOf(Path.DirectorySeparatorChar) - 1);
                     textBox_SummaryFile.Text = (directoryName + "_report.msqc");
                 }
             }
@@ -398,7 +398,7 @@ namespace TorraTec
                 dirs = Directory.GetDirectories(strLib);
                 for (int i = 0; i < dirs.Length; i++)
                 {
-                    sep1 = new char[] { '\\' };
+                    sep1 = new char[] { Path.DirectorySeparatorChar };
                     parts = dirs[i].Split(sep1);
                     dirs[i] = parts[parts.Length - 1];
                 }
@@ -517,9 +517,9 @@ namespace TorraTec
                 {
                     // The key is the output folder and the value is its parent, e.g.
                     // "C:\\qc\\out_dirs\\runA" maps to "C:\\qc\\out_dirs". Add throws on a key
-                    // that already exists, and Substring throws on a path without '\\'. The empty
+                    // that already exists, and Substring throws on a path without a separator. The empty
                     // catch absorbs both, so rerunning into the same folder keeps a single entry.
-                    logPathsList.Add(textBox_OutDir.Text, textBox_OutDir.Text.Substring(0, textBox_OutDir.Text.LastIndexOf('\\')));
+                    logPathsList.Add(textBox_OutDir.Text, textBox_OutDir.Text.Substring(0, textBox_OutDir.Text.LastIndexOf(Path.DirectorySeparatorChar)));
                 }
                 catch (System.Exception) { }
                 UpdateLogPathsFile();
@@ -1072,6 +1072,84 @@ namespace TorraTec
                 MessageBox.Show(ex.Message, " PELSALIO MSQC Pipeline Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// writes the recorded runs, one "output folder|its parent" line each, into the hidden file
+        /// </summary>
+        private void UpdateLogPathsFile()
+        {
+            try
+            {
+                // FileMode.Create refuses a hidden file on Windows, so the file is opened and
+                // emptied instead.
+                FileStream fs = new FileStream(logPaths, FileMode.OpenOrCreate, FileAccess.Write);
+                fs.SetLength(0);
+                using (StreamWriter sw = new StreamWriter(fs))
+                {
+                    foreach (KeyValuePair<string, string> run in logPathsList)
+                    {
+                        sw.WriteLine(run.Key + "|" + run.Value);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, " PELSALIO MSQC Pipeline Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// reads the recorded runs back and lists each run folder that exists
+        /// </summary>
+        private void PopulateRunsList()
+        {
+            string[] parts;
+            DirectoryInfo runDir;
+            logPathsList.Clear();
+            listView_logDirs.Items.Clear();
+            foreach (string line in File.ReadAllLines(logPaths))
+            {
+                parts = MySplit(line, (sbyte)'|');
+                logPathsList[parts[0]] = parts[1];
+                // A run whose folder the pipeline has not created (yet) stays recorded but unlisted.
+                runDir = new DirectoryInfo(parts[0]);
+                if (runDir.Exists)
+                {
+                    listView_logDirs.Items.Add(new ListViewItem(new string[] {
+                        runDir.Name, runDir.LastWriteTime.ToString(), parts[1] }));
+                }
+            }
+        }
+
+        /// <summary>
+        /// lists the files of a run folder that the output filter allows
+        /// </summary>
+        private void PopulateLogList(string logDir)
+        {
+            string filter = comboBox_OutputFilter.Text;
+            string[] patterns = null;
+            listView_Logs.Items.Clear();
+            // The patterns stand in the item text, e.g. "(*.MSQC; *.LOG; *.CSV)"; "Show All" has
+            // none and lists every file.
+            if (filter.IndexOf('(') >= 0)
+            {
+                patterns = filter.Substring(filter.IndexOf('(') + 1).TrimEnd(')').Split(';');
+            }
+            if (!Directory.Exists(logDir))
+            {
+                return;
+            }
+            foreach (FileInfo file in new DirectoryInfo(logDir).GetFiles())
+            {
+                if (patterns == null || Array.Exists(patterns, pattern =>
+                    string.Equals(pattern.Trim(), "*" + file.Extension, StringComparison.OrdinalIgnoreCase)))
+                {
+                    listView_Logs.Items.Add(new ListViewItem(new string[] {
+                        file.Name, file.LastWriteTime.ToString(), logDir, ConvertBytes(file.Length) }));
+                }
             }
         }
 
