@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -45,33 +46,53 @@ public sealed class FormHost
         }
     }
 
+    // Mono posts every BackgroundWorker's completion to the thread that made the first form, so
+    // all forms live on one UI thread.
+    private static readonly BlockingCollection<Action> uiQueue = new BlockingCollection<Action>();
+
+    static FormHost()
+    {
+        Thread ui = new Thread(() =>
+        {
+            foreach (Action action in uiQueue.GetConsumingEnumerable())
+            {
+                action();
+            }
+        });
+        ui.IsBackground = true;
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+    }
+
     /// <summary>
-    /// Runs the steps on one UI thread: the form is created and shown (Form1_Load runs) first.
+    /// Runs the steps on the UI thread: the form is created and shown (Form1_Load runs) first.
     /// </summary>
     public void Run(Action steps)
     {
         Exception error = null;
-        Thread thread = new Thread(() =>
+        using (ManualResetEventSlim done = new ManualResetEventSlim())
         {
-            try
+            uiQueue.Add(() =>
             {
-                Directory.SetCurrentDirectory(Install);
-                Form = new Form1();
-                Form.Show();
-                steps();
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            finally
-            {
-                Form.Dispose();
-            }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+                try
+                {
+                    Directory.SetCurrentDirectory(Install);
+                    Form = new Form1();
+                    Form.Show();
+                    steps();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    Form?.Dispose();
+                    done.Set();
+                }
+            });
+            done.Wait();
+        }
         if (error != null)
         {
             ExceptionDispatchInfo.Capture(error).Throw();
@@ -100,7 +121,7 @@ public sealed class FormHost
             Application.DoEvents();
             Thread.Sleep(10);
         }
-        Assert.Equal("Done", Get<Label>("label_Progress").Text);
+        Assert.True(Get<Label>("label_Progress").Text == "Done", Get<RichTextBox>("richTextBox_StdOut").Text + Get<RichTextBox>("richTextBox_StdErr").Text);
     }
 
     /// <summary>
