@@ -79,6 +79,22 @@ public class RunTests
     }
 
     [Fact]
+    public void ANonEmptyOutputFolderIsOverwrittenOnlyOnYes()
+    {
+        string outDir = Path.Combine(host.Install, "out_dirs", "runF");
+        Directory.CreateDirectory(outDir);
+        File.WriteAllText(Path.Combine(outDir, "earlier.LOG"), "earlier run");
+        host.Run(() =>
+        {
+            Fill(Path.Combine(host.Install, "raw", "sample_run"), outDir, "human");
+            host.Get<CheckBox>("checkBox_OverwriteSearches").Checked = true;
+            Assert.Equal("Application Exit;", host.Captions(host.RunPipeline));
+            Assert.False(host.Get<CheckBox>("checkBox_OverwriteSearches").Checked);
+            Assert.DoesNotContain("--overwrite_searches", host.Get<string>("arguments"));
+        });
+    }
+
+    [Fact]
     public void RunNamesEachMissingFieldAndStartsNothing()
     {
         host.Run(() =>
