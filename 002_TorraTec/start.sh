@@ -9,9 +9,9 @@ install="$here/run"
 # Mono looks for the form's "\cmd.exe" as a file of that literal name and, with MONO_IOMAP=all,
 # runs cmd.exe beside it.
 mkdir -p "$install/.bin"
-for name in cmd.exe '\cmd.exe' notepad; do
-    ln -sf "$here/stubs/$(echo "$name" | tr -d '\\')" "$install/.bin/$name"
-done
+ln -sfn "$here/stubs/cmd.exe" "$install/.bin/cmd.exe"
+ln -sfn "$here/stubs/cmd.exe" "$install/.bin/\\cmd.exe"
+ln -sfn "$here/stubs/notepad" "$install/.bin/notepad"
 export PATH="$install/.bin:$PATH" MONO_IOMAP=all
 cd "$install"
 if [ -n "$DISPLAY" ]; then
