@@ -100,4 +100,16 @@ public class Form1Tests
             Assert.Equal(2, libraries.Items.Count);
         });
     }
+
+    [Fact]
+    public void HelpSaysWhenThePageIsMissingAndCloseAsksFirst()
+    {
+        File.Delete(Path.Combine(host.Install, "scripts", "PELSALIO_MSQC_Pipeline_help.html"));
+        host.Run(() =>
+        {
+            Assert.Equal("PELSALIO MSQC Pipeline Error;", host.Captions(() => host.Call("toolStripMenuItem_Help_Click", null, EventArgs.Empty)));
+            Assert.Equal("Application Exit;", host.Captions(() => host.Call("toolStripMenuItem_Close_Click", null, EventArgs.Empty)));
+            Assert.True(host.Form.Visible);
+        });
+    }
 }
