@@ -76,6 +76,8 @@ public class Form1Tests
         {
             host.Get<TabControl>("tabControl_Main").SelectedIndex = 2;
             host.Call("PopulateLogList", run);
+            // A first click on column 0, the sorter's start column, sorts descending, so the
+            // name column is reached from another one.
             host.Call("listView_Logs_ColumnClick", null, new ColumnClickEventArgs(1));
             host.Call("listView_Logs_ColumnClick", null, new ColumnClickEventArgs(0));
             Assert.Equal(new[] { "a.LOG", "b.LOG", "c.LOG" }, Names("listView_Logs"));
