@@ -13,7 +13,7 @@ using Xunit;
 
 /// <summary>
 /// Starts Form1 as the start script does: from a fresh install folder copied from stubs/install,
-/// with the stand-in command shell first on PATH, on a thread of its own.
+/// with the stand-in command shell first on PATH, on the tests' one UI thread.
 /// </summary>
 public sealed class FormHost
 {
