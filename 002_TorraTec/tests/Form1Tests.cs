@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,8 +43,9 @@ public class Form1Tests
         string pending = Path.Combine(host.Install, "out_dirs", "not_yet_written");
         host.Run(() =>
         {
-            host.Get<System.Collections.Generic.Dictionary<string, string>>("logPathsList").Add(run, Path.GetDirectoryName(run));
-            host.Get<System.Collections.Generic.Dictionary<string, string>>("logPathsList").Add(pending, Path.GetDirectoryName(pending));
+            Dictionary<string, string> logPathsList = host.Get<Dictionary<string, string>>("logPathsList");
+            logPathsList.Add(run, Path.GetDirectoryName(run));
+            logPathsList.Add(pending, Path.GetDirectoryName(pending));
             host.Call("UpdateLogPathsFile");
         });
         host.Run(() =>
@@ -52,7 +54,7 @@ public class Form1Tests
             ListView runs = host.Get<ListView>("listView_logDirs");
             Assert.Equal(new[] { "runA" }, Names("listView_logDirs"));
             Assert.Equal(Path.GetDirectoryName(run), runs.Items[0].SubItems[2].Text);
-            Assert.Equal(2, host.Get<System.Collections.Generic.Dictionary<string, string>>("logPathsList").Count);
+            Assert.Equal(2, host.Get<Dictionary<string, string>>("logPathsList").Count);
 
             runs.Items[0].Selected = true;
             host.Call("listView_logDirs_MouseClick", null, null);
