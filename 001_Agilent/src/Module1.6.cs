@@ -78,7 +78,7 @@ internal partial class Module1
 		if (fullArray != null && maxCompLen >= 2)
 		{
 			*compArray = (fullLen & 268435455) | -1610612736;
-			int zeroRun = 0;
+			int zeroRun = firstBin;
 			int bin = firstBin;
 			int count = 1;
 			bool started = false;
@@ -115,9 +115,9 @@ internal partial class Module1
 				}
 				else
 				{
-					// The first non-zero value always gets a skip word, even -0 when bin 0 is set,
-					// so that a reader can find the starting offset. Later skip words are written
-					// only after a gap.
+					// The first non-zero value always gets a skip word of -(firstBin + leading zeros),
+					// even -0 when bin 0 is set, so that a reader can find the starting offset. Later
+					// skip words are written only after a gap.
 					if (zeroRun > 0 || !started)
 					{
 						// A gap of exactly one bin is written as 0 rather than -1. A reader must

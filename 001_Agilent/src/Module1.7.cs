@@ -755,7 +755,7 @@ partial class Module1
                 for (int i = first; i <= last; i++)
                 {
                     // The check zeroEnd <= i makes each zero run be scanned only once. A long run
-                    // moves i so the last zero is read next and the run adds a single zero sample.
+                    // moves i to its last zero, so the run adds a single zero sample.
                     if (yArray[i] == 0f && zeroEnd <= i)
                     {
                         for (zeroEnd = i + 1; zeroEnd <= last; zeroEnd++)
@@ -767,7 +767,7 @@ partial class Module1
                         }
                         if (zeroEnd - i > numZeroes)
                         {
-                            i = zeroEnd - 2;
+                            i = zeroEnd - 1;
                         }
                     }
                     double value = yArray[i];
@@ -803,12 +803,11 @@ partial class Module1
             }
 
             double mean = sum / acceptedCount;
-            // Variance is computed as E[y^2] - mean^2. If rounding makes it negative, the mean is
-            // also set to 0.
+            // Variance is computed as E[y^2] - mean^2. If rounding makes it negative, it is set
+            // to 0.
             double variance = sumSquares / acceptedCount - mean * mean;
             if (variance < 0d)
             {
-                mean = 0d;
                 variance = 0d;
             }
             *noise = 3d * System.Math.Sqrt(variance);
@@ -902,7 +901,7 @@ partial class Module1
         /// Baseline statistics like the routine at 587, but leading and trailing zeros are trimmed
         /// and the spectrum shape is checked. After one drop, a second drop before 150 consecutive
         /// rises rejects the spectrum, and so does a flat nonzero step after a drop. The check
-        /// stops after 150 rises or a late second drop. maxIndex starts at 0, not at first.
+        /// stops after 150 rises or a late second drop. maxIndex starts at first.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool drq(qd* context, float* yArray, int numPoints, double* bline, double* minY, double* maxY, int* idxAtMaxY)
@@ -934,7 +933,7 @@ partial class Module1
 
             double minimum = yArray[first];
             double maximum = minimum;
-            int maxIndex = 0;
+            int maxIndex = first;
             int rising = 0;
             int falling = 0;
             bool checkShape = true;

@@ -301,12 +301,12 @@ internal partial class Module1
                         int zeroRun = zeroEnd - i;
                         if (zeroRun > numZeroes)
                         {
-                            // A run longer than numZeroes is jumped: with i = zeroEnd - 2 the
-                            // current sample is still the zero at zeroEnd - 2, and the loop's
-                            // increment then lands on the run's last zero. Example: zeros at
-                            // 10..14 give zeroEnd 15; sample 13 is read here and sample 14 next,
-                            // so only two zeros of the run enter the windows.
-                            i = zeroEnd - 2;
+                            // A run longer than numZeroes is jumped: with i = zeroEnd - 1 the
+                            // current sample is the run's last zero, and the loop's increment
+                            // then lands past the run. Example: zeros at 10..14 give zeroEnd 15;
+                            // sample 14 is read here and sample 15 next, so only one zero of the
+                            // run enters the windows.
+                            i = zeroEnd - 1;
                         }
                     }
                     double value = yArray[i];
@@ -347,12 +347,11 @@ internal partial class Module1
                 }
             }
             double mean = sum / count;
-            // Variance as E[y^2] - mean^2; rounding can make it slightly negative, and then both
-            // mean and variance are reset to 0.
+            // Variance as E[y^2] - mean^2; rounding can make it slightly negative, and then the
+            // variance is reset to 0.
             double variance = (sumSq / count) - (mean * mean);
             if (variance < 0.0)
             {
-                mean = 0.0;
                 variance = 0.0;
             }
             *noise = 3.0 * Math.Sqrt(variance);
@@ -419,7 +418,7 @@ internal partial class Module1
                         int zeroRun = zeroEnd - i;
                         if (zeroRun > numZeroes)
                         {
-                            i = zeroEnd - 2;
+                            i = zeroEnd - 1;
                         }
                     }
                     double value = yArray[i];
@@ -452,7 +451,6 @@ internal partial class Module1
             double variance = (sumSq / count) - (mean * mean);
             if (variance < 0.0)
             {
-                mean = 0.0;
                 variance = 0.0;
             }
             *noise = 3.0 * Math.Sqrt(variance);
@@ -479,9 +477,9 @@ internal partial class Module1
             while (last > index && data[last] == 0) last--;
             int minVal = data[index];
             int maxVal = minVal;
-            // maxIndex is the absolute array index and starts at 0 even when leading zeros are
-            // skipped, so a maximum held by the first non-zero sample is reported at index 0.
-            int maxIndex = 0;
+            // maxIndex is the absolute array index and starts at the first non-zero sample, past
+            // any leading zeros.
+            int maxIndex = index;
             int riseCount = 0;
             int fallCount = 0;
             bool checkRamp = true;
@@ -554,7 +552,7 @@ internal partial class Module1
 
             double minVal = data[index];
             double maxVal = minVal;
-            int maxIndex = 0;
+            int maxIndex = index;
             int riseCount = 0;
             int fallCount = 0;
             bool checkRamp = true;

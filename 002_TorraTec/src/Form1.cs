@@ -95,6 +95,9 @@ namespace TorraTec
                 p = new System.Diagnostics.Process();
                 p.StartInfo = sInfo;
                 p.Start();
+                // Standard error is collected while the output is read, so a pipeline that fills
+                // the error pipe cannot stall before its output ends.
+                System.Threading.Tasks.Task<string> errors = p.StandardError.ReadToEndAsync();
 
                 // Instead of waiting for the process to exit, we handle its output
                 // as it becomes available.
@@ -113,14 +116,15 @@ namespace TorraTec
                 while (!p.StandardOutput.EndOfStream);
                 p.WaitForExit();
 
-                // Standard error is read only after standard output has ended and the process has
+                // Standard error is shown only after standard output has ended and the process has
                 // exited. Error lines therefore appear together after all output lines.
+                StringReader errorLines = new StringReader(errors.Result);
                 do
                 {
-                    SetErrors(p.StandardError.ReadLine() + "\n");
+                    SetErrors(errorLines.ReadLine() + "\n");
                     worker.ReportProgress(90); 
                 }
-                while (!p.StandardError.EndOfStream);
+                while (errorLines.Peek() >= 0);
 
                 p.WaitForExit();
             }
@@ -128,12 +132,12 @@ namespace TorraTec
             catch (System.ComponentModel.Win32Exception wine)
             {
                 // Log error.
-                SetErrors("\nWin32 Exception caught in process: {0}" + wine.ToString());
+                SetErrors(string.Format(CultureInfo.InvariantCulture, "\nWin32 Exception caught in process: {0}", wine.ToString()));
             }
             catch (System.Exception ex)
             {
                 // Log error.
-                SetErrors("\nException caught in process: {0}" + ex.ToString());
+                SetErrors(string.Format(CultureInfo.InvariantCulture, "\nException caught in process: {0}", ex.ToString()));
             }
             finally
             {
@@ -183,12 +187,12 @@ namespace TorraTec
             catch (System.ComponentModel.Win32Exception wine)
             {
                 // Log error.
-                SetErrors("\nWin32 Exception caught in process: {0}" + wine.ToString());
+                SetErrors(string.Format(CultureInfo.InvariantCulture, "\nWin32 Exception caught in process: {0}", wine.ToString()));
             }
             catch (System.Exception ex)
             {
                 // Log error.
-                SetErrors("\nException caught in process: {0}" + ex.ToString());
+                SetErrors(string.Format(CultureInfo.InvariantCulture, "\nException caught in process: {0}", ex.ToString()));
             }
             finally
             {
@@ -490,7 +494,7 @@ namespace TorraTec
                 inDir = "";
                 foreach (string s in summaryFile)
                 {
-                    inDir += "--in_dir \"" + s + "\"\n";
+                    inDir += "--in_dir \"" + s.TrimEnd('\r') + "\"\n";
                 }
                 cmdArgs = "";
                 cmdArgs = inDir + "--out_dir \"" + textBox_OutDir.Text + "\"";
@@ -1159,10 +1163,9 @@ namespace TorraTec
         private string ConvertBytes(ValueType bytes)
         {
             double size;
-            // Convert.ToInt32 throws OverflowException for sizes above Int32.MaxValue bytes. For
-            // example, 1536 bytes gives 1.5 and is shown as "1.5 KB". Convert.ToString uses the
-            // current culture's decimal separator.
-            size = Convert.ToInt32(bytes) / 1024.0;
+            // For example, 1536 bytes gives 1.5 and is shown as "1.5 KB". Convert.ToString uses
+            // the current culture's decimal separator.
+            size = Convert.ToInt64(bytes) / 1024.0;
             size = Math.Round(size, 2);
             return Convert.ToString(size) + " KB";
         }

@@ -33,6 +33,7 @@ public class RunTests
             host.Get<CheckBox>("checkBox_MCPSummary").Checked = true;
             host.RunPipeline();
 
+            Assert.DoesNotContain("\r", host.Get<string>("arguments"));
             string output = host.Get<RichTextBox>("richTextBox_StdOut").Text;
             Assert.Contains("Processing " + raw + "/sample_run/sample_02.RAW", output);
             Assert.Contains("Processing " + second + "/sample_03.RAW", output);
@@ -41,6 +42,19 @@ public class RunTests
             Assert.True(File.Exists(Path.Combine(outDir, "runC.LOG")));
             Assert.True(File.Exists(Path.Combine(outDir, "runC_mcp_summary.csv")));
             Assert.Equal(new[] { "runC" }, host.Get<ListView>("listView_logDirs").Items.Cast<ListViewItem>().Select(item => item.Text));
+        });
+    }
+
+    [Fact]
+    public void ErrorsBeyondWhatAPipeHoldsDoNotStallTheRun()
+    {
+        // Each missing folder puts a line on standard error; together more than a pipe holds.
+        string[] missing = Enumerable.Range(0, 500).Select(i => Path.Combine(host.Install, "raw", new string('m', 100) + i)).ToArray();
+        host.Run(() =>
+        {
+            Fill(string.Join("\r\n", missing), Path.Combine(host.Install, "out_dirs", "runG"), "human");
+            host.RunPipeline();
+            Assert.Contains("Input directory " + missing[499] + " does not exist", host.Get<RichTextBox>("richTextBox_StdErr").Text);
         });
     }
 
