@@ -1082,9 +1082,9 @@ partial class Module1
             return _Arg;
         }
 
-        internal static unsafe void* dtg(TofCalibration* calibration, uint flags)
+        internal static unsafe void* DeletingDestructor(TofCalibration* calibration, uint flags)
         {
-            dir(calibration);
+            destruct(calibration);
             if ((flags & 1u) != 0u)
             {
                 delete((void*)calibration);
