@@ -5,7 +5,7 @@ using std;
 
 internal partial class Module1
 {
-	internal unsafe static ms_scan_rec_t* dhq(ms_scan_rec_t* self)
+	internal unsafe static ms_scan_rec_t* Construct(ms_scan_rec_t* self)
 	{
 		*(int*)self = 1;
 		*(int*)((byte*)self + 4) = 1;
@@ -28,18 +28,18 @@ internal partial class Module1
 		*(int*)((byte*)self + 112) = 0;
 		*(int*)((byte*)self + 120) = 1;
 		*(double*)((byte*)self + 128) = 0.0;
-		dhp((idx_format_t*)((byte*)self + 136));
+		InitIndexFormat((idx_format_t*)((byte*)self + 136));
 		return self;
 	}
 
-	internal unsafe static archer_start_delta_t* dhr(archer_start_delta_t* self)
+	internal unsafe static archer_start_delta_t* Construct(archer_start_delta_t* self)
 	{
 		*(double*)self = 0.0;
 		*(double*)((byte*)self + 8) = 1.0;
 		return self;
 	}
 
-	internal unsafe static compress_req_t* dht(compress_req_t* self, ms_scan_rec_t* in_rec)
+	internal unsafe static compress_req_t* Construct(compress_req_t* self, ms_scan_rec_t* in_rec)
 	{
 		*(int*)((byte*)self + 8) = *(int*)((byte*)in_rec + 152);
 		*(int*)((byte*)self + 16) = *(int*)((byte*)in_rec + 160);
@@ -48,7 +48,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void dhu(compress_req_t* self, int comp_flags)
+	internal unsafe static void SetCompFlags(compress_req_t* self, int comp_flags)
 	{
 		*(int*)((byte*)self + 4) = comp_flags;
 	}
@@ -59,7 +59,7 @@ internal partial class Module1
 	/// 1010 and whose low 28 bits hold fullLen. After it, a zero or negative word is a run of zero
 	/// bins and a positive word is one bin value.
 	/// </summary>
-	internal unsafe static int dhy(RlzIntCompress* self, int* fullArray, int fullLen, int firstBin, RlzMetrics* metrics, int* compArray, int maxCompLen)
+	internal unsafe static int Compress(RlzIntCompress* self, int* fullArray, int fullLen, int firstBin, RlzMetrics* metrics, int* compArray, int maxCompLen)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		// Metrics start out as "nothing found", with -1 for the peak and the first and last
@@ -168,7 +168,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dhz(RlzIntCompress* self, int* compArray, int compArrayLength)
+	internal unsafe static bool IsCompressed(RlzIntCompress* self, int* compArray, int compArrayLength)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		// The data is treated as compressed when the header nibble is 1010 and the second word, if
@@ -185,13 +185,13 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static int dia(RlzIntCompress* self, int* compArray, int compArrayLength)
+	internal unsafe static int GetUncompressedLength(RlzIntCompress* self, int* compArray, int compArrayLength)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (compArray != null && compArrayLength >= 1)
 		{
 			uint header = (uint)(*compArray);
-			// 2684354560 is 0xA0000000, the same header tag that dhy writes. The result is the
+			// 2684354560 is 0xA0000000, the same header tag that Compress writes. The result is the
 			// 28-bit uncompressed length, or -1 if the array is not compressed.
 			if ((header & 0xF0000000u) == 2684354560u && (compArrayLength < 2 || compArray[1] <= 0))
 			{
@@ -201,16 +201,17 @@ internal partial class Module1
 		return -1;
 	}
 
-	internal unsafe static int dic(RlzIntCompress* self)
+	internal unsafe static int LastError(RlzIntCompress* self)
 	{
 		return *(int*)((byte*)self + 4);
 	}
 
-	internal unsafe static int dii(RlzByteCompress* self, byte* compArray, int compArrayLength)
+	internal unsafe static int GetUncompressedLength(RlzByteCompress* self, byte* compArray, int compArrayLength)
 	{
 		*(int*)((byte*)self + 24) = 0;
-		// Byte-buffer version of dia. Offset 3 is the top byte of the little-endian header word,
-		// and 144 is 0x90, so this format uses a different tag nibble from the int version.
+		// Byte-buffer version of GetUncompressedLength. Offset 3 is the top byte of the
+		// little-endian header word, and 144 is 0x90, so this format uses a different tag nibble
+		// from the int version.
 		if (compArray == null || compArrayLength < 1 || compArray[3] != 144 || compArrayLength >= 2 && *(int*)(compArray + 4) > 0)
 		{
 			return -1;
@@ -219,7 +220,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dij(RlzByteCompress* self, byte* compArray, int compArrayLength)
+	internal unsafe static bool IsCompressed(RlzByteCompress* self, byte* compArray, int compArrayLength)
 	{
 		*(int*)((byte*)self + 24) = 0;
 		if (compArray != null && compArrayLength >= 1)
@@ -237,7 +238,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static int dim(RlzByteCompress* self)
+	internal unsafe static int LastError(RlzByteCompress* self)
 	{
 		return *(int*)((byte*)self + 24);
 	}
@@ -254,7 +255,7 @@ internal partial class Module1
 
 	internal static double pow(double _X, int _Y)
 	{
-		return djw(_X, _Y);
+		return _Pow_int(_X, _Y);
 	}
 
 	/// <summary>
@@ -306,11 +307,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int* djm(int nl, int nh)
+	internal unsafe static int* ivector(int nl, int nh)
 	{
 		// The returned pointer is moved so that v[nl]..v[nh] index into the block. The extra 8
-		// bytes give room for one spare element. djn has to be passed the same nl to get back the
-		// real base pointer.
+		// bytes give room for one spare element. free_ivector has to be passed the same nl to get
+		// back the real base pointer.
 		int* block = (int*)malloc((uint)((nh - nl) * 4 + 8));
 		if (block == null)
 		{
@@ -319,7 +320,7 @@ internal partial class Module1
 		return block - nl + 1;
 	}
 
-	internal unsafe static void djn(int* v, int nl, int __unnamed002)
+	internal unsafe static void free_ivector(int* v, int nl, int __unnamed002)
 	{
 		if (v != null)
 		{
@@ -327,7 +328,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static double** djo(int nrl, int nrh, int ncl, int nch)
+	internal unsafe static double** dmatrix(int nrl, int nrh, int ncl, int nch)
 	{
 		int rowCount = nrh - nrl + 1;
 		int columnCount = nch - ncl + 1;
@@ -355,18 +356,18 @@ internal partial class Module1
 		return rows;
 	}
 
-	internal unsafe static void djp(double** m, int nrl, int __unnamed002, int ncl, int __unnamed004)
+	internal unsafe static void free_dmatrix(double** m, int nrl, int __unnamed002, int ncl, int __unnamed004)
 	{
 		if (m != null)
 		{
 			// Frees the data block first, through row nrl's pointer, and then the row-pointer
-			// array. Both offsets undo the shifts made in djo.
+			// array. Both offsets undo the shifts made in dmatrix.
 			free(m[nrl] + ncl - 1);
 			free(m + nrl - 1);
 		}
 	}
 
-	internal unsafe static double* djq(int nl, int nh)
+	internal unsafe static double* dvector(int nl, int nh)
 	{
 		double* block = (double*)malloc((uint)((nh - nl) * 8 + 16));
 		if (block == null)
@@ -376,7 +377,7 @@ internal partial class Module1
 		return block - nl + 1;
 	}
 
-	internal unsafe static void djr(double* v, int nl, int __unnamed002)
+	internal unsafe static void free_dvector(double* v, int nl, int __unnamed002)
 	{
 		if (v != null)
 		{
@@ -388,7 +389,7 @@ internal partial class Module1
 	/// Computes sqrt(a² + b²) with the larger value factored out, which avoids overflow or
 	/// underflow from squaring. If both values are below double epsilon, it returns 0.
 	/// </summary>
-	internal static double djs(double a, double b)
+	internal static double pythag(double a, double b)
 	{
 		double absA = Math.Abs(a);
 		double absB = Math.Abs(b);
@@ -406,7 +407,7 @@ internal partial class Module1
 		return absB * Math.Sqrt(ratio * ratio + 1.0);
 	}
 
-	internal static double djw(double _X, int _Y)
+	internal static double _Pow_int(double _X, int _Y)
 	{
 		// Exponentiation by squaring. For example, x^5 = x·x⁴ and needs 3 multiplies. A negative
 		// exponent returns the reciprocal, so x = 0 with _Y < 0 gives infinity.
@@ -439,9 +440,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// Resets everything to defaults: 10, 0, and weighting 6. The coefficient buffer is deleted and
-	/// then the fit state (dkf) and cached tables (dke) are cleared.
+	/// then the fit state (ClearFit) and cached tables (ClearCache) are cleared.
 	/// </summary>
-	internal unsafe static void dka(TofCalStepPolynomial* self)
+	internal unsafe static void Reset(TofCalStepPolynomial* self)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		void* coefficients = *(void**)((byte*)self + 36);
@@ -456,11 +457,11 @@ internal partial class Module1
 		*(int*)((byte*)self + 24) = 10;
 		*(int*)((byte*)self + 28) = 0;
 		*(int*)((byte*)self + 40) = 6;
-		dkf(self);
-		dke(self);
+		ClearFit(self);
+		ClearCache(self);
 	}
 
-	internal unsafe static void dke(TofCalStepPolynomial* self)
+	internal unsafe static void ClearCache(TofCalStepPolynomial* self)
 	{
 		delete(*(void**)((byte*)self + 52));
 		*(int*)((byte*)self + 52) = 0;
@@ -469,7 +470,7 @@ internal partial class Module1
 		*(sbyte*)((byte*)self + 56) = 0;
 	}
 
-	internal unsafe static void dkf(TofCalStepPolynomial* self)
+	internal unsafe static void ClearFit(TofCalStepPolynomial* self)
 	{
 		*(double*)((byte*)self + 64) = 0.0;
 		*(double*)((byte*)self + 72) = 0.0;
@@ -482,21 +483,21 @@ internal partial class Module1
 		*(double*)((byte*)self + 104) = 0.0;
 	}
 
-	internal unsafe static TofCalStepPolynomial* dkh(TofCalStepPolynomial* self, TofCalStepPolynomial* rhs)
+	internal unsafe static TofCalStepPolynomial* op_assign(TofCalStepPolynomial* self, TofCalStepPolynomial* rhs)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (self != rhs)
 		{
-			dka(self);
-			dkb(self, rhs);
+			Reset(self);
+			Copy(self, rhs);
 		}
 		return self;
 	}
 
-	internal unsafe static TofCalStep* dki(TofCalStepPolynomial* self)
+	internal unsafe static TofCalStep* Clone(TofCalStepPolynomial* self)
 	{
 		*(int*)((byte*)self + 4) = 0;
-		// Heap-allocates a copy of 112 bytes. If dkc throws, the finally block frees the raw
+		// Heap-allocates a copy of 112 bytes. If Construct throws, the finally block frees the raw
 		// memory so it does not leak.
 		TofCalStepPolynomial* copy = (TofCalStepPolynomial*)@new(112u);
 		bool constructed = false;
@@ -509,7 +510,7 @@ internal partial class Module1
 			}
 			else
 			{
-				result = dkc(copy, self);
+				result = Construct(copy, self);
 			}
 			constructed = true;
 		}
@@ -523,7 +524,7 @@ internal partial class Module1
 		return (TofCalStep*)result;
 	}
 
-	internal unsafe static void dkj(TofCalStepPolynomial* self, double tminValue)
+	internal unsafe static void TMin(TofCalStepPolynomial* self, double tminValue)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		// Changing the range, the power flags or the weighting clears the fit results and cached
@@ -531,81 +532,81 @@ internal partial class Module1
 		// again keeps them.
 		if (*(double*)((byte*)self + 8) != tminValue)
 		{
-			dkf(self);
-			dke(self);
+			ClearFit(self);
+			ClearCache(self);
 		}
 		*(double*)((byte*)self + 8) = tminValue;
 	}
 
-	internal unsafe static double dkj(TofCalStepPolynomial* self)
+	internal unsafe static double TMin(TofCalStepPolynomial* self)
 	{
 		return *(double*)((byte*)self + 8);
 	}
 
-	internal unsafe static void dkk(TofCalStepPolynomial* self, double tmaxValue)
+	internal unsafe static void TMax(TofCalStepPolynomial* self, double tmaxValue)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (*(double*)((byte*)self + 16) != tmaxValue)
 		{
-			dkf(self);
-			dke(self);
+			ClearFit(self);
+			ClearCache(self);
 		}
 		*(double*)((byte*)self + 16) = tmaxValue;
 	}
 
-	internal unsafe static double dkk(TofCalStepPolynomial* self)
+	internal unsafe static double TMax(TofCalStepPolynomial* self)
 	{
 		return *(double*)((byte*)self + 16);
 	}
 
-	internal unsafe static int dkl(TofCalStepPolynomial* self)
+	internal unsafe static int MaxTerms(TofCalStepPolynomial* self)
 	{
 		return *(int*)((byte*)self + 24);
 	}
 
-	internal unsafe static void dkm(TofCalStepPolynomial* self, int powerFlags)
+	internal unsafe static void PowerFlags(TofCalStepPolynomial* self, int powerFlags)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (*(int*)((byte*)self + 28) != powerFlags)
 		{
-			dkf(self);
-			dke(self);
+			ClearFit(self);
+			ClearCache(self);
 		}
 		*(int*)((byte*)self + 28) = powerFlags;
 	}
 
-	internal unsafe static int dkm(TofCalStepPolynomial* self)
+	internal unsafe static int PowerFlags(TofCalStepPolynomial* self)
 	{
 		return *(int*)((byte*)self + 28);
 	}
 
-	internal unsafe static void dkn(TofCalStepPolynomial* self, TofCal_CalWtEnum weighting)
+	internal unsafe static void Weighting(TofCalStepPolynomial* self, TofCal_CalWtEnum weighting)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (*(int*)((byte*)self + 40) != (int)weighting)
 		{
-			dkf(self);
-			dke(self);
+			ClearFit(self);
+			ClearCache(self);
 		}
 		*(int*)((byte*)self + 40) = (int)weighting;
 	}
 
-	internal unsafe static TofCal_CalWtEnum dkn(TofCalStepPolynomial* self)
+	internal unsafe static TofCal_CalWtEnum Weighting(TofCalStepPolynomial* self)
 	{
 		return (TofCal_CalWtEnum)(*(int*)((byte*)self + 40));
 	}
 
-	internal unsafe static int dko(TofCalStepPolynomial* self)
+	internal unsafe static int LastError(TofCalStepPolynomial* self)
 	{
 		return *(int*)((byte*)self + 4);
 	}
 
-	internal unsafe static TofCalFormula dkp(TofCalStepPolynomial* self)
+	internal unsafe static TofCalFormula Formula(TofCalStepPolynomial* self)
 	{
 		return TofCalFormula.Polynomial;
 	}
 
-	internal unsafe static int dkq(TofCalStepPolynomial* self)
+	internal unsafe static int CoefficientCount(TofCalStepPolynomial* self)
 	{
 		return *(int*)((byte*)self + 32);
 	}
@@ -614,7 +615,7 @@ internal partial class Module1
 	/// Returns the spread (max − min) of the differences m1 − m2, optionally divided by scale. Any
 	/// NaN input is returned straight away. A size of 0 gives 0.
 	/// </summary>
-	internal unsafe static double dle(TofCalStepPolynomial* self, int size, double* m1, double* m2, double* scale)
+	internal unsafe static double DifferenceSpread(TofCalStepPolynomial* self, int size, double* m1, double* m2, double* scale)
 	{
 		double minDiff = 0.0;
 		double maxDiff = 0.0;
@@ -671,7 +672,7 @@ internal partial class Module1
 		return count;
 	}
 
-	internal unsafe static TofCalStepTraditional* dlm(TofCalStepTraditional* self, TofCalStepTraditional* rhs)
+	internal unsafe static TofCalStepTraditional* op_assign(TofCalStepTraditional* self, TofCalStepTraditional* rhs)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (self != rhs)
@@ -684,7 +685,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static TofCalStep* dln(TofCalStepTraditional* self)
+	internal unsafe static TofCalStep* Clone(TofCalStepTraditional* self)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		TofCalStepTraditional* copy = (TofCalStepTraditional*)@new(32u);
@@ -698,7 +699,7 @@ internal partial class Module1
 			}
 			else
 			{
-				result = dlj(copy, self);
+				result = Construct(copy, self);
 			}
 			constructed = true;
 		}
@@ -712,53 +713,53 @@ internal partial class Module1
 		return (TofCalStep*)result;
 	}
 
-	internal unsafe static void dlo(TofCalStepTraditional* self, TofCal_CalWtEnum weighting)
+	internal unsafe static void Weighting(TofCalStepTraditional* self, TofCal_CalWtEnum weighting)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		*(int*)((byte*)self + 28) = (int)weighting;
 	}
 
-	internal unsafe static TofCal_CalWtEnum dlo(TofCalStepTraditional* self)
+	internal unsafe static TofCal_CalWtEnum Weighting(TofCalStepTraditional* self)
 	{
 		return (TofCal_CalWtEnum)(*(int*)((byte*)self + 28));
 	}
 
-	internal unsafe static void dlp(TofCalStepTraditional* self, double aValue)
+	internal unsafe static void A(TofCalStepTraditional* self, double aValue)
 	{
 		*(double*)((byte*)self + 8) = aValue;
 	}
 
-	internal unsafe static double dlp(TofCalStepTraditional* self)
+	internal unsafe static double A(TofCalStepTraditional* self)
 	{
 		return *(double*)((byte*)self + 8);
 	}
 
-	internal unsafe static void dlq(TofCalStepTraditional* self, double toValue)
+	internal unsafe static void To(TofCalStepTraditional* self, double toValue)
 	{
 		*(double*)((byte*)self + 16) = toValue;
 	}
 
-	internal unsafe static double dlq(TofCalStepTraditional* self)
+	internal unsafe static double To(TofCalStepTraditional* self)
 	{
 		return *(double*)((byte*)self + 16);
 	}
 
-	internal unsafe static int dlr(TofCalStepTraditional* self)
+	internal unsafe static int LastError(TofCalStepTraditional* self)
 	{
 		return *(int*)((byte*)self + 4);
 	}
 
-	internal unsafe static TofCalFormula dls(TofCalStepTraditional* self)
+	internal unsafe static TofCalFormula Formula(TofCalStepTraditional* self)
 	{
 		return TofCalFormula.Traditional;
 	}
 
-	internal unsafe static int dlt(TofCalStepTraditional* self)
+	internal unsafe static int CoefficientCount(TofCalStepTraditional* self)
 	{
 		return 2;
 	}
 
-	internal unsafe static void dlv(TofCalStepTraditional* self, double* coefficients)
+	internal unsafe static void Coefficients(TofCalStepTraditional* self, double* coefficients)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		coefficients[0] = *(double*)((byte*)self + 8);
@@ -769,7 +770,7 @@ internal partial class Module1
 	/// The traditional model is t = sqrt(m)/A + t0. A negative mass maps to t0 instead of NaN, and
 	/// A = 0 gives infinity.
 	/// </summary>
-	internal unsafe static double dly(TofCalStepTraditional* self, double mass)
+	internal unsafe static double MassToTime(TofCalStepTraditional* self, double mass)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		if (mass < 0.0)
@@ -779,7 +780,7 @@ internal partial class Module1
 		return Math.Sqrt(mass) / *(double*)((byte*)self + 8) + *(double*)((byte*)self + 16);
 	}
 
-	internal unsafe static S_SpecInfo* dmd(S_SpecInfo* self)
+	internal unsafe static S_SpecInfo* InitSpecInfo(S_SpecInfo* self)
 	{
 		*(double*)self = 0.0;
 		*(double*)((byte*)self + 8) = 0.0;
@@ -789,7 +790,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static S_StatInfo* dme(S_StatInfo* self)
+	internal unsafe static S_StatInfo* InitStatInfo(S_StatInfo* self)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -798,7 +799,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void dmf(S_StatInfo* self)
+	internal unsafe static void Reset(S_StatInfo* self)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -806,7 +807,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 12) = 0;
 	}
 
-	internal unsafe static S_PeakInfo* dmg(S_PeakInfo* self)
+	internal unsafe static S_PeakInfo* InitPeakInfo(S_PeakInfo* self)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -821,16 +822,16 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static S_PeakLocateParameters* dmh(S_PeakLocateParameters* self)
+	internal unsafe static S_PeakLocateParameters* InitPeakLocateParameters(S_PeakLocateParameters* self)
 	{
 		*(int*)self = 2;
 		*(double*)((byte*)self + 8) = 0.4;
 		return self;
 	}
 
-	internal unsafe static void* dmi(pt* self, uint flags)
+	internal unsafe static void* DeletingDestructor(pt* self, uint flags)
 	{
-		dmw(self);
+		VectorTidy(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -838,55 +839,55 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static ps* dmj(ps* self)
+	internal unsafe static ps* Construct(ps* self)
 	{
-		dhn((S_BaselineParameters*)self);
-		dho((S_PeakFilterParameters*)((byte*)self + 40));
-		dmh((S_PeakLocateParameters*)((byte*)self + 160));
-		dhm((S_SpectrumParameters*)((byte*)self + 176));
-		dmd((S_SpecInfo*)((byte*)self + 216));
-		dme((S_StatInfo*)((byte*)self + 256));
+		InitBaselineParameters((S_BaselineParameters*)self);
+		InitPeakFilterParameters((S_PeakFilterParameters*)((byte*)self + 40));
+		InitPeakLocateParameters((S_PeakLocateParameters*)((byte*)self + 160));
+		InitSpectrumParameters((S_SpectrumParameters*)((byte*)self + 176));
+		InitSpecInfo((S_SpecInfo*)((byte*)self + 216));
+		InitStatInfo((S_StatInfo*)((byte*)self + 256));
 		*(double*)((byte*)self + 208) = 20.0;
 		return self;
 	}
 
-	internal unsafe static void dmo(pt* self)
+	internal unsafe static void Destruct(pt* self)
 	{
-		dmw(self);
+		VectorTidy(self);
 	}
 
-	internal unsafe static pu* dmp(pt* self, pu* result)
+	internal unsafe static pu* VectorBegin(pt* self, pu* result)
 	{
 		*(S_PeakInfo**)result = *(S_PeakInfo**)self;
-		ahi((_Iterator_base0*)result, self);
+		Adopt((_Iterator_base0*)result, self);
 		return result;
 	}
 
-	internal unsafe static pu* dmq(pt* self, pu* result)
+	internal unsafe static pu* VectorEnd(pt* self, pu* result)
 	{
 		*(S_PeakInfo**)result = *(S_PeakInfo**)((byte*)self + 4);
-		ahi((_Iterator_base0*)result, self);
+		Adopt((_Iterator_base0*)result, self);
 		return result;
 	}
 
-	internal unsafe static uint dmr(pt* self)
+	internal unsafe static uint VectorSize(pt* self)
 	{
 		// The byte span between end and begin, divided by sizeof(S_PeakInfo), which is 80.
 		return (uint)((*(int*)((byte*)self + 4) - *(int*)self) / 80);
 	}
 
-	internal unsafe static S_PeakInfo* dms(pu* self)
+	internal unsafe static S_PeakInfo* IteratorTarget(pu* self)
 	{
 		return *(S_PeakInfo**)self;
 	}
 
-	internal unsafe static S_PeakInfo* dmt(pu* self)
+	internal unsafe static S_PeakInfo* IteratorValue(pu* self)
 	{
 		return *(S_PeakInfo**)self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dmv(pv* self, pv* _Right)
+	internal unsafe static bool IteratorsDiffer(pv* self, pv* _Right)
 	{
 		return *(int*)self != *(int*)_Right;
 	}
@@ -895,7 +896,7 @@ internal partial class Module1
 	/// Only frees the buffer when begin is non-null. All three pointers are then zeroed so a second
 	/// call does nothing.
 	/// </summary>
-	internal unsafe static void dmw(pt* self)
+	internal unsafe static void VectorTidy(pt* self)
 	{
 		if (*(int*)self != 0)
 		{
@@ -907,91 +908,91 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static pu* dmx(pu* self, S_PeakInfo* _Parg, _Container_base0* _Pvector)
+	internal unsafe static pu* InitIterator(pu* self, S_PeakInfo* _Parg, _Container_base0* _Pvector)
 	{
 		*(S_PeakInfo**)self = _Parg;
-		ahi((_Iterator_base0*)self, _Pvector);
+		Adopt((_Iterator_base0*)self, _Pvector);
 		return self;
 	}
 
-	internal unsafe static pu* dmu(pu* self)
+	internal unsafe static pu* IteratorIncrement(pu* self)
 	{
 		*(int*)self = *(int*)self + 80;
 		return self;
 	}
 
-	internal unsafe static S_PeakInfo* dmy(pv* self)
+	internal unsafe static S_PeakInfo* ConstIteratorTarget(pv* self)
 	{
 		return *(S_PeakInfo**)self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool dmz(pv* self, pv* _Right)
+	internal unsafe static bool IteratorsEqual(pv* self, pv* _Right)
 	{
 		return *(int*)self == *(int*)_Right;
 	}
 
-	internal unsafe static S_PeakInfo* dna(S_PeakInfo* _Val)
+	internal unsafe static S_PeakInfo* PeakInfoAddress(S_PeakInfo* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void dnb(pt* self, S_PeakInfo* _First, S_PeakInfo* _Last)
+	internal unsafe static void VectorOrphanRange(pt* self, S_PeakInfo* _First, S_PeakInfo* _Last)
 	{
 	}
 
-	internal unsafe static py* dnc(px* self, py* result)
+	internal unsafe static py* VectorAllocator(px* self, py* result)
 	{
 		return result;
 	}
 
-	internal unsafe static void dnd(py* self, S_PeakInfo* _Ptr, uint _Count)
+	internal unsafe static void DeallocatePeakInfos(py* self, S_PeakInfo* _Ptr, uint _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static pv* dne(pv* self, S_PeakInfo* _Parg, _Container_base0* _Pvector)
+	internal unsafe static pv* InitConstIterator(pv* self, S_PeakInfo* _Parg, _Container_base0* _Pvector)
 	{
 		*(S_PeakInfo**)self = _Parg;
-		ahi((_Iterator_base0*)self, _Pvector);
+		Adopt((_Iterator_base0*)self, _Pvector);
 		return self;
 	}
 
-	internal unsafe static pv* dnf(pv* self)
+	internal unsafe static pv* ConstIteratorIncrement(pv* self)
 	{
 		*(int*)self = *(int*)self + 80;
 		return self;
 	}
 
-	internal unsafe static void dng(pv* self, pv* other)
+	internal unsafe static void CheckIteratorCompatibility(pv* self, pv* other)
 	{
 	}
 
-	internal unsafe static void dnh(qb* self, S_PeakInfo* _Ptr, uint __unnamed001)
+	internal unsafe static void DeallocateRebindPeakInfos(qb* self, S_PeakInfo* _Ptr, uint __unnamed001)
 	{
 		delete(_Ptr);
 	}
 
-	internal unsafe static py* dni(py* self)
+	internal unsafe static py* ReturnPeakInfoAllocator(py* self)
 	{
 		return self;
 	}
 
-	internal unsafe static qb* dnj(qb* self)
+	internal unsafe static qb* ReturnRebindAllocator(qb* self)
 	{
 		return self;
 	}
 
-	internal unsafe static S_PeakInfo* dnm(S_PeakInfo* _Val)
+	internal unsafe static S_PeakInfo* PeakInfoValue(S_PeakInfo* _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void dnn(S_PeakInfo* _First, S_PeakInfo* _Last, py* _Al)
+	internal unsafe static void DestroyPeakInfos(S_PeakInfo* _First, S_PeakInfo* _Last, py* _Al)
 	{
 	}
 
-	internal unsafe static pt* dno(pt* self)
+	internal unsafe static pt* Construct(pt* self)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -999,13 +1000,13 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void dnp(pt* self)
+	internal unsafe static void VectorClear(pt* self)
 	{
 		dvo((_Container_base0*)self);
 		*(int*)((byte*)self + 4) = *(int*)self;
 	}
 
-	internal unsafe static px* dnq(px* self, qb* allocator)
+	internal unsafe static px* Construct(px* self, qb* allocator)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -1013,7 +1014,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static qc* dnr(qc* self)
+	internal unsafe static qc* Construct(qc* self)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;

@@ -73,7 +73,7 @@ partial class Module1
             return _Result;
         }
 
-        internal static unsafe void dnn(S_PeakInfo* _First, S_PeakInfo* _Last, std.py* _Al, std._Nonscalar_ptr_iterator_tag category)
+        internal static unsafe void DestroyPeakInfos(S_PeakInfo* _First, S_PeakInfo* _Last, std.py* _Al, std._Nonscalar_ptr_iterator_tag category)
         {
             while (_First != _Last)
             {
@@ -91,7 +91,7 @@ partial class Module1
             return (void*)vector;
         }
 
-        internal static unsafe std.pu* dmx(std.pu* iterator)
+        internal static unsafe std.pu* InitIterator(std.pu* iterator)
         {
             *(int*)iterator = 0;
             return iterator;
@@ -143,7 +143,7 @@ partial class Module1
         {
         }
 
-        internal static unsafe std.pv* dne(std.pv* vector)
+        internal static unsafe std.pv* InitConstIterator(std.pv* vector)
         {
             *(int*)vector = 0;
             return vector;
@@ -537,7 +537,7 @@ partial class Module1
         internal static unsafe std.qi* dpw(std.qf* vector, std.qi* result)
         {
             *(int**)result = *(int**)((byte*)vector + 4);
-            ahi((std._Iterator_base0*)result, (void*)vector);
+            Adopt((std._Iterator_base0*)result, (void*)vector);
             return result;
         }
 
@@ -608,7 +608,7 @@ partial class Module1
         internal static unsafe std.qi* dqj(std.qi* iterator, int* _Parg, std._Container_base0* _Pvector)
         {
             *(int**)iterator = _Parg;
-            ahi((std._Iterator_base0*)iterator, (void*)_Pvector);
+            Adopt((std._Iterator_base0*)iterator, (void*)_Pvector);
             return iterator;
         }
 
@@ -637,7 +637,7 @@ partial class Module1
         internal static unsafe std.qk* dqo(std.qk* iterator, int* _Parg, std._Container_base0* _Pvector)
         {
             *(int**)iterator = _Parg;
-            ahi((std._Iterator_base0*)iterator, (void*)_Pvector);
+            Adopt((std._Iterator_base0*)iterator, (void*)_Pvector);
             return iterator;
         }
 
@@ -1084,7 +1084,7 @@ partial class Module1
 
         internal static unsafe void* DeletingDestructor(TofCalibration* calibration, uint flags)
         {
-            destruct(calibration);
+            Destruct(calibration);
             if ((flags & 1u) != 0u)
             {
                 delete((void*)calibration);

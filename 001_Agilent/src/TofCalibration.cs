@@ -23,7 +23,7 @@ internal partial class Module1
 	/// Releases what the calibration holds and leaves the ints at 24 and 28 as the constructor
 	/// leaves them.
 	/// </summary>
-	internal unsafe static void release(TofCalibration* self)
+	internal unsafe static void Release(TofCalibration* self)
 	{
 		*(int*)((byte*)self + 24) = 0;
 		*(int*)((byte*)self + 28) = 0;
@@ -32,7 +32,7 @@ internal partial class Module1
 	/// <summary>
 	/// Copies rhs's status, both settings and the ints at 24 and 28 into self.
 	/// </summary>
-	internal unsafe static void copy(TofCalibration* self, TofCalibration* rhs)
+	internal unsafe static void Copy(TofCalibration* self, TofCalibration* rhs)
 	{
 		*(int*)self = *(int*)rhs;
 		*(double*)((byte*)self + 8) = *(double*)((byte*)rhs + 8);
@@ -44,7 +44,7 @@ internal partial class Module1
 	/// <summary>
 	/// Both constructors set the same defaults, 330.0 and 500.0. enableLogging is not stored.
 	/// </summary>
-	internal unsafe static TofCalibration* construct(TofCalibration* self)
+	internal unsafe static TofCalibration* Construct(TofCalibration* self)
 	{
 		*(int*)((byte*)self + 24) = 0;
 		*(int*)((byte*)self + 28) = 0;
@@ -54,7 +54,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static TofCalibration* construct(TofCalibration* self, [MarshalAs(UnmanagedType.U1)] bool enableLogging)
+	internal unsafe static TofCalibration* Construct(TofCalibration* self, [MarshalAs(UnmanagedType.U1)] bool enableLogging)
 	{
 		*(int*)((byte*)self + 24) = 0;
 		*(int*)((byte*)self + 28) = 0;
@@ -68,27 +68,27 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void destruct(TofCalibration* self)
+	internal unsafe static void Destruct(TofCalibration* self)
 	{
-		release(self);
+		Release(self);
 	}
 
 	[SpecialName]
-	internal unsafe static TofCalibration* construct(TofCalibration* self, TofCalibration* rhs)
+	internal unsafe static TofCalibration* Construct(TofCalibration* self, TofCalibration* rhs)
 	{
-		copy(self, rhs);
+		Copy(self, rhs);
 		return self;
 	}
 
 	/// <summary>
-	/// Self-assignment is skipped so that release does not clear state that copy would then copy from.
+	/// Self-assignment is skipped so that Release does not clear state that Copy would then copy from.
 	/// </summary>
 	internal unsafe static TofCalibration* op_assign(TofCalibration* self, TofCalibration* rhs)
 	{
 		if (self != rhs)
 		{
-			release(self);
-			copy(self, rhs);
+			Release(self);
+			Copy(self, rhs);
 		}
 		return self;
 	}
@@ -141,6 +141,6 @@ internal partial class Module1
 
 	internal unsafe static void dix(TofCalibration* self)
 	{
-		release(self);
+		Release(self);
 	}
 }

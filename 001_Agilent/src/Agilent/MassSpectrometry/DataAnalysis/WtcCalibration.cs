@@ -39,7 +39,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                               {
                                     // The native copy reads source.m_tc directly; if source was
                                     // already disposed that pointer is null.
-                                    m_tc = Module1.construct( ptr , source.m_tc);
+                                    m_tc = Module1.Construct( ptr , source.m_tc);
                               }
                         }
                         catch
@@ -73,7 +73,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         {
                               if( ptr != (TofCalibration *)0)
                               {
-                                    m_tc = Module1.construct( ptr );
+                                    m_tc = Module1.Construct( ptr );
                               }
                         }
                         catch
@@ -96,7 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         {
                               // The native object is destructed before its memory is freed;
                               // reversing the two would run the destructor on freed memory.
-                              Module1.destruct( ptr );
+                              Module1.Destruct( ptr );
                               Module1.delete( ptr );
                         }
                         // Nulling the pointer makes repeated calls harmless, since the null check
@@ -112,7 +112,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                         TofCalibration *ptr = m_tc;
                         if(ptr != (TofCalibration *)0)
                         {
-                              Module1.destruct( ptr );
+                              Module1.Destruct( ptr );
                               Module1.delete( ptr );
                         }
                         m_tc = (TofCalibration *)0;
