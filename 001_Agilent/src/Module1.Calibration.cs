@@ -900,7 +900,7 @@ internal partial class Module1
 	{
 		if (*(int*)self != 0)
 		{
-			dvo((_Container_base0*)self);
+			_Orphan_all((_Container_base0*)self);
 			delete(*(void**)self);
 			*(int*)self = 0;
 			*(int*)((byte*)self + 4) = 0;
@@ -1002,7 +1002,7 @@ internal partial class Module1
 
 	internal unsafe static void VectorClear(pt* self)
 	{
-		dvo((_Container_base0*)self);
+		_Orphan_all((_Container_base0*)self);
 		*(int*)((byte*)self + 4) = *(int*)self;
 	}
 

@@ -6,7 +6,7 @@ internal partial class Module1
     /// <summary>
     /// Empty cluster: size 0, capacity 4, and a fresh 16-byte buffer for four peak pointers.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* bxw(IsotopeGrouper_008.IsotopeCluster* a) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* InitCluster(IsotopeGrouper_008.IsotopeCluster* a) {
         *(int*)((nint)a + 4) = 4;
         *(int*)((nint)a + 8) = 0;
         void* buffer = dvt(16u);
@@ -18,7 +18,7 @@ internal partial class Module1
     /// Single-peak cluster with charge z. The one-slot buffer holds the peak pointer, which the
     /// cluster does not own.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* bxw(IsotopeGrouper_008.IsotopeCluster* a, IsotopeGrouper_008.Peak* singlePeak, int z) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* InitCluster(IsotopeGrouper_008.IsotopeCluster* a, IsotopeGrouper_008.Peak* singlePeak, int z) {
         *(int*)a = z;
         *(int*)((nint)a + 4) = 1;
         *(int*)((nint)a + 8) = 1;
@@ -29,13 +29,13 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* bxw(IsotopeGrouper_008.IsotopeCluster* a, IsotopeGrouper_008.IsotopeCluster* cluster) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* InitCluster(IsotopeGrouper_008.IsotopeCluster* a, IsotopeGrouper_008.IsotopeCluster* cluster) {
         *(int*)((nint)a + 12) = 0;
-        bxy(a, cluster);
+        AssignCluster(a, cluster);
         return a;
     }
 
-    internal static unsafe void bxx(IsotopeGrouper_008.IsotopeCluster* a) {
+    internal static unsafe void ReleaseCluster(IsotopeGrouper_008.IsotopeCluster* a) {
         dvs(*(int*)((nint)a + 12));
         return;
     }
@@ -96,7 +96,7 @@ internal partial class Module1
     /// Destructor for a single cluster. It always frees the peak buffer and frees the cluster only
     /// when bit 0 of the flag is set. The pointer is returned either way.
     /// </summary>
-    internal static unsafe void* bzf(IsotopeGrouper_008.IsotopeCluster* a, uint A_0) {
+    internal static unsafe void* DeletingDestructor(IsotopeGrouper_008.IsotopeCluster* a, uint A_0) {
         dvs(*(int*)((nint)a + 12));
         if ((A_0 & 1u) != 0u) {
             delete((void*)a);
@@ -105,12 +105,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Keeps whichever cluster bzm prefers and destroys the other. The buffer and the cluster are
-    /// both freed for the loser, and a null loser is skipped. The caller must not use the discarded
-    /// pointer again.
+    /// Keeps whichever cluster IsSecondClusterBetter prefers and destroys the other. The buffer and
+    /// the cluster are both freed for the loser, and a null loser is skipped. The caller must not
+    /// use the discarded pointer again.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* bzn(IsotopeGrouper_008.IsotopeCluster* c1, IsotopeGrouper_008.IsotopeCluster* c2) {
-        if (bzm(c1, c2)) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* KeepBetterCluster(IsotopeGrouper_008.IsotopeCluster* c1, IsotopeGrouper_008.IsotopeCluster* c2) {
+        if (IsSecondClusterBetter(c1, c2)) {
             if (c1 != null) {
                 dvs(*(int*)((nint)c1 + 12));
                 delete((void*)c1);
@@ -125,7 +125,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bzo(double mass) {
+    internal static bool IsInMassDefect(double mass) {
         // Masses at or above this cutoff are always accepted. At 2307.69 the window term 0.00013*m
         // + 0.2 is 0.5, so the window spans the whole unit interval and every fraction passes.
         if (mass >= 2307.6923076923076) {
@@ -168,7 +168,7 @@ internal partial class Module1
     /// it is (sqrt(201) - 1) / 2 ≈ 6.59, which truncates to 6. A zero error makes the radicand
     /// infinite.
     /// </summary>
-    internal static int bzq(float locationError) {
+    internal static int FindRemainder(float locationError) {
         double discriminant, root;
         double radicand = (4d / locationError) + 1;
         root = Math.Sqrt(radicand) - 1;
@@ -180,7 +180,7 @@ internal partial class Module1
     /// Linear error model read from the grouper: (slope * mz + intercept) tripled, giving a
     /// three-times tolerance in float.
     /// </summary>
-    internal static unsafe float bzr(IsotopeGrouper_008* a, double mz) {
+    internal static unsafe float FindTolerance(IsotopeGrouper_008* a, double mz) {
         return (float)(((*(double*)((nint)a + 16)) * mz) + (*(double*)((nint)a + 8))) * 3f;
     }
 
@@ -211,19 +211,19 @@ internal partial class Module1
         // The peak height is read as a double at offset 8 and narrowed to float for the ratio
         // checks.
         foundAt = (float)(*(double*)((nint)pk + 8));
-        if (!bzx(cluster, carbonIsotopeAssumed, foundAt, maxCarbonCount, maxBromineCount) || !caa(cluster, foundAt, minCarbonCount)) {
+        if (!PassesPrimaryCheck(cluster, carbonIsotopeAssumed, foundAt, maxCarbonCount, maxBromineCount) || !PassesSecondaryCheck(cluster, foundAt, minCarbonCount)) {
             return IsotopeGrouper_008.PeakInClusterStatus.RatioMismatch;
         }
         return IsotopeGrouper_008.PeakInClusterStatus.Accepted;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bzw(IsotopeGrouper_008.IsotopeCluster* cluster, int z, [MarshalAs(UnmanagedType.U1)] bool carbonIsotopeAssumed, float height, int maxCarbonCount, int minCarbonCount, int maxBromineCount) {
+    internal static unsafe bool IsGoodCluster(IsotopeGrouper_008.IsotopeCluster* cluster, int z, [MarshalAs(UnmanagedType.U1)] bool carbonIsotopeAssumed, float height, int maxCarbonCount, int minCarbonCount, int maxBromineCount) {
         int fits;
-        if (!bzx(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount)) {
+        if (!PassesPrimaryCheck(cluster, carbonIsotopeAssumed, height, maxCarbonCount, maxBromineCount)) {
             return false;
         }
-        if (caa(cluster, height, minCarbonCount)) { fits = 1; } else { fits = 0; };
+        if (PassesSecondaryCheck(cluster, height, minCarbonCount)) { fits = 1; } else { fits = 0; };
         return fits != 0;
     }
 
@@ -263,7 +263,7 @@ internal partial class Module1
     /// above 800. In mode 2 the maximum is also capped at 90% of mass/12 and the minimum is set to
     /// 49% of mass/12. For mass 1200 in mode 2 that gives min 49 and max at most 90.
     /// </summary>
-    internal static unsafe void cac(IsotopeGrouper_008* a, float mass, float maxMassSpan, int* minCarbonCount, int* maxCarbonCount) {
+    internal static unsafe void GetCarbonCountRange(IsotopeGrouper_008* a, float mass, float maxMassSpan, int* minCarbonCount, int* maxCarbonCount) {
         *(int*)maxCarbonCount = bzs(mass, maxMassSpan);
         *(int*)minCarbonCount = 1;
         if (*(int*)((nint)a + 28) == 2) {
@@ -369,7 +369,7 @@ internal partial class Module1
 
     internal static unsafe void car(std.ke* a) {
         // Clears by moving last back to first. Capacity and buffer are kept.
-        dvo((std._Container_base0*)a);
+        _Orphan_all((std._Container_base0*)a);
         *(int*)((nint)a + 4) = *(int*)a;
     }
 
@@ -492,15 +492,15 @@ internal partial class Module1
     internal static unsafe IsotopeGrouper_008.Peak** ccr(std.ks* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
-            // Counts above 2^30 - 1 would overflow the 4-byte size, so dvv is called and null
+            // Counts above 2^30 - 1 would overflow the 4-byte size, so _Xbad_alloc is called and null
             // returned. A count of zero returns null without allocating.
             if (1073741823u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count << 2);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -549,7 +549,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void cdb(std.ke* a) {
         if (*(int*)a != 0) {
-            dvo((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)*(int*)a);
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
@@ -586,12 +586,12 @@ internal partial class Module1
             // Clusters are 16 bytes, so 2^28 - 1 is the largest count whose byte size fits in 32
             // bits.
             if (268435455u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count * 16u);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -671,12 +671,12 @@ internal partial class Module1
         if (_Count != 0u) {
             // PeakList entries are 8 bytes, which gives a limit of 2^29 - 1.
             if (536870911u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count << 3);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -737,7 +737,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ces(std.kj* a) {
         if (*(int*)a != 0) {
-            dvo((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)*(int*)a);
             *(int*)a = 0;
             *(int*)((nint)a + 4) = 0;
@@ -788,12 +788,12 @@ internal partial class Module1
         void* block = null;
         if (_Count != 0u) {
             if (1073741823u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count << 2);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -873,12 +873,12 @@ internal partial class Module1
         void* block = null;
         if (_Count != 0u) {
             if (268435455u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count * 16u);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -886,10 +886,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the map through dvr before freeing it and then nulls the pointer.
+    /// Releases the map through _Orphan_all before freeing it and then nulls the pointer.
     /// </summary>
     internal static unsafe void cfx(std.lb* a) {
-        dvr((std._Container_base12*)a);
+        _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
     }
@@ -906,12 +906,12 @@ internal partial class Module1
         void* block = null;
         if (_Count != 0u) {
             if (1073741823u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count << 2);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -947,7 +947,7 @@ internal partial class Module1
     }
 
     internal static unsafe void cgj(std.lh* a) {
-        dvr((std._Container_base12*)a);
+        _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
     }
@@ -956,12 +956,12 @@ internal partial class Module1
         void* block = null;
         if (_Count != 0u) {
             if (1073741823u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count << 2);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -989,12 +989,12 @@ internal partial class Module1
         void* block = null;
         if (_Count != 0u) {
             if (536870911u < _Count) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
             block = @new(_Count << 3);
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -1002,7 +1002,7 @@ internal partial class Module1
     }
 
     internal static unsafe void cgu(std.lk* a) {
-        dvr((std._Container_base12*)a);
+        _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
     }

@@ -26,7 +26,7 @@ internal partial class Module1
         // delete makes a second call harmless.
         if (*(int*)a != 0)
         {
-            dvo((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)*(int*)a);
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -56,7 +56,7 @@ internal partial class Module1
     {
         if (*(int*)a != 0)
         {
-            dvo((std._Container_base0*)a);
+            _Orphan_all((std._Container_base0*)a);
             delete((void*)*(int*)a);
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
@@ -99,9 +99,9 @@ internal partial class Module1
 
     internal static unsafe void tidy(std.cn* a)
     {
-        // Unlike the other tidy overloads, this one has no null check and always calls dvr before
-        // deleting.
-        dvr((std._Container_base12*)a);
+        // Unlike the other tidy overloads, this one has no null check and always calls _Orphan_all
+        // before deleting.
+        _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
     }
@@ -159,7 +159,7 @@ internal partial class Module1
             // 178956970 * 24 still fits. A zero count returns null without allocating.
             if (_Count > 178956970u || (pv = @new(_Count * 24u)) == null)
             {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -228,7 +228,7 @@ internal partial class Module1
         {
             if (_Count > 178956970u || (pv = @new(_Count * 24u)) == null)
             {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -254,7 +254,7 @@ internal partial class Module1
             // bits.
             if (_Count > 536870911u || (pv = @new(_Count << 3)) == null)
             {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -288,7 +288,7 @@ internal partial class Module1
         {
             if (_Count > 536870911u || (pv = @new(_Count << 3)) == null)
             {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -342,11 +342,11 @@ internal partial class Module1
         void* pv = null;
         if (_Count != 0u)
         {
-            // This is the same guard as in allocate. A failed or oversized request calls dvv and
+            // This is the same guard as in allocate. A failed or oversized request calls _Xbad_alloc and
             // returns null.
             if (_Count > 178956970u || (pv = @new(_Count * 24u)) == null)
             {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -360,7 +360,7 @@ internal partial class Module1
         {
             if (_Count > 536870911u || (pv = @new(_Count << 3)) == null)
             {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }

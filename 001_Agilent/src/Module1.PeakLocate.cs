@@ -543,8 +543,8 @@ internal unsafe partial class Module1
 
     internal static void VectorClear(std.ow* vector) {
         SPeakLoc** bounds = (SPeakLoc**)vector;
-        dvo((std._Container_base0*)vector);
-        // dvo runs on the container before the end pointer is reset to the start; capacity is
+        _Orphan_all((std._Container_base0*)vector);
+        // _Orphan_all runs on the container before the end pointer is reset to the start; capacity is
         // kept.
         bounds[1] = bounds[0];
     }
@@ -582,7 +582,7 @@ internal unsafe partial class Module1
         // Freeing happens only when storage exists, and all three bounds are then nulled so a
         // second call does nothing.
         if (bounds[0] != null) {
-            dvo((std._Container_base0*)vector);
+            _Orphan_all((std._Container_base0*)vector);
             delete(bounds[0]);
             bounds[0] = null;
             bounds[1] = null;
@@ -685,8 +685,8 @@ internal unsafe partial class Module1
                 block = @new(_Count * (uint)sizeof(SPeakLoc));
             }
             if (block == null) {
-                // dvv is called on a failed allocation; null is returned if it comes back.
-                dvv();
+                // _Xbad_alloc is called on a failed allocation; null is returned if it comes back.
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -704,7 +704,7 @@ internal unsafe partial class Module1
                 block = @new(_Count * (uint)sizeof(SPeakLoc));
             }
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }
@@ -741,7 +741,7 @@ internal unsafe partial class Module1
                 block = @new(_Count * (uint)sizeof(SPeakLoc));
             }
             if (block == null) {
-                dvv();
+                _Xbad_alloc();
                 return null;
             }
         }

@@ -8,7 +8,7 @@ partial class Module1
         /// Minimum peak height: the largest of four candidate thresholds, each given in counts
         /// above the baseline. It always returns 0 and writes its result through threshold.
         /// </summary>
-        internal static unsafe int dnu(ps* context, S_PeakFilterParameters* parameters, S_SpecInfo* specInfo, double* threshold)
+        internal static unsafe int GetMinPeakHeight(ps* context, S_PeakFilterParameters* parameters, S_SpecInfo* specInfo, double* threshold)
         {
             double peakBase;
             double peakBaseline;
@@ -58,7 +58,7 @@ partial class Module1
             return 0;
         }
 
-        internal static unsafe void doa(qe* searchInfo, int* nRejectThresh, int* nRejectLocalThresh, int* nRejectShadow, int* nHtCorrected)
+        internal static unsafe void GetRejectCounts(qe* searchInfo, int* nRejectThresh, int* nRejectLocalThresh, int* nRejectShadow, int* nHtCorrected)
         {
             *nRejectThresh = *(int*)searchInfo;
             *nRejectLocalThresh = *(int*)((byte*)searchInfo + 4);
@@ -81,9 +81,9 @@ partial class Module1
             }
         }
 
-        internal static unsafe void* doc(std.qf* vector, uint flags)
+        internal static unsafe void* DeletingDestructor(std.qf* vector, uint flags)
         {
-            doo(vector);
+            VectorTidy(vector);
             if ((flags & 1u) != 0u)
             {
                 delete((void*)vector);
@@ -97,29 +97,29 @@ partial class Module1
             return iterator;
         }
 
-        internal static unsafe void dof(std.qf* vector)
+        internal static unsafe void Destruct(std.qf* vector)
         {
-            doo(vector);
+            VectorTidy(vector);
         }
 
-        internal static unsafe uint dog(std.qf* vector)
+        internal static unsafe uint VectorSize(std.qf* vector)
         {
             // Counts the elements: (last - first) bytes / 4.
             return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 2);
         }
 
-        internal static unsafe int* doh(std.qf* vector, uint _Pos)
+        internal static unsafe int* At(std.qf* vector, uint _Pos)
         {
             return *(int**)vector + _Pos;
         }
 
-        internal static unsafe void doi(std.qf* vector)
+        internal static unsafe void VectorClear(std.qf* vector)
         {
-            dvo((std._Container_base0*)vector);
+            _Orphan_all((std._Container_base0*)vector);
             *(int*)((byte*)vector + 4) = *(int*)vector;
         }
 
-        internal static unsafe void doj(std.pt* vector, uint _Count)
+        internal static unsafe void VectorDropLast(std.pt* vector, uint _Count)
         {
             S_PeakInfo* oldLast = *(S_PeakInfo**)((byte*)vector + 4);
             S_PeakInfo* newLast = (S_PeakInfo*)((byte*)oldLast - _Count * 80u);
@@ -132,14 +132,14 @@ partial class Module1
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool dok(std.pt* vector, S_PeakInfo* _Ptr)
+        internal static unsafe bool VectorOwns(std.pt* vector, S_PeakInfo* _Ptr)
         {
             S_PeakInfo* first = *(S_PeakInfo**)vector;
             S_PeakInfo* last = *(S_PeakInfo**)((byte*)vector + 4);
             return _Ptr < last && first <= _Ptr;
         }
 
-        internal static unsafe void dom(std.pt* vector, S_PeakInfo* first, S_PeakInfo* last)
+        internal static unsafe void VectorDestroyRange(std.pt* vector, S_PeakInfo* first, S_PeakInfo* last)
         {
         }
 
@@ -149,7 +149,7 @@ partial class Module1
             return vector;
         }
 
-        internal static unsafe void don(std.qf* vector, int* _First, int* _Last)
+        internal static unsafe void VectorOrphanRange(std.qf* vector, int* _First, int* _Last)
         {
         }
 
@@ -157,11 +157,11 @@ partial class Module1
         /// Frees the buffer only when it is allocated and resets all three pointers, so calling it
         /// twice is harmless.
         /// </summary>
-        internal static unsafe void doo(std.qf* vector)
+        internal static unsafe void VectorTidy(std.qf* vector)
         {
             if (*(int*)vector != 0)
             {
-                dvo((std._Container_base0*)vector);
+                _Orphan_all((std._Container_base0*)vector);
                 delete(*(void**)vector);
                 *(int*)vector = 0;
                 *(int*)((byte*)vector + 4) = 0;
@@ -169,17 +169,17 @@ partial class Module1
             }
         }
 
-        internal static unsafe uint dop(std.pt* vector)
+        internal static unsafe uint VectorUnusedCapacity(std.pt* vector)
         {
             return (uint)((*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4)) / 80);
         }
 
-        internal static unsafe uint doq(std.pt* vector)
+        internal static unsafe uint VectorMaxSize(std.pt* vector)
         {
             return 53687091;
         }
 
-        internal static unsafe uint dor(std.pt* vector, uint _Count)
+        internal static unsafe uint VectorGrowCapacity(std.pt* vector, uint _Count)
         {
             // The record size is 80 bytes, so the element limit is 53687091, about 2^32 / 80.
             uint capacity = (uint)((*(int*)((byte*)vector + 8) - *(int*)vector) / 80);
@@ -207,7 +207,7 @@ partial class Module1
             return allocator;
         }
 
-        internal static unsafe uint dov(std.pt* vector)
+        internal static unsafe uint VectorCapacity(std.pt* vector)
         {
             return (uint)((*(int*)((byte*)vector + 8) - *(int*)vector) / 80);
         }
@@ -216,7 +216,7 @@ partial class Module1
         /// Returns null for a count of 0. Counts above the limit skip allocation and go to the
         /// failure handler.
         /// </summary>
-        internal static unsafe S_PeakInfo* dow(std.py* allocator, uint _Count)
+        internal static unsafe S_PeakInfo* AllocatePeakInfos(std.py* allocator, uint _Count)
         {
             void* memory = null;
             if (_Count != 0u)
@@ -227,18 +227,18 @@ partial class Module1
                 }
                 if (memory == null)
                 {
-                    dvv();
+                    _Xbad_alloc();
                 }
             }
             return (S_PeakInfo*)memory;
         }
 
-        internal static unsafe uint dox(std.py* _Al)
+        internal static unsafe uint PeakInfoAllocatorMaxSize(std.py* _Al)
         {
             return 53687091;
         }
 
-        internal static unsafe S_PeakInfo* doy(std.qb* allocator, uint _Count)
+        internal static unsafe S_PeakInfo* AllocateRebindPeakInfos(std.qb* allocator, uint _Count)
         {
             void* memory = null;
             if (_Count != 0u)
@@ -249,18 +249,18 @@ partial class Module1
                 }
                 if (memory == null)
                 {
-                    dvv();
+                    _Xbad_alloc();
                 }
             }
             return (S_PeakInfo*)memory;
         }
 
-        internal static unsafe uint doz(std.qb* _Al)
+        internal static unsafe uint RebindAllocatorMaxSize(std.qb* _Al)
         {
             return 53687091;
         }
 
-        internal static unsafe uint dpa(std.qb* allocator)
+        internal static unsafe uint RebindAllocatorMaxSizeOf(std.qb* allocator)
         {
             return 53687091;
         }
@@ -271,7 +271,7 @@ partial class Module1
         /// is the apex height. Returns false only when no sample rises above the centroid cutoff.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool dpb(ps* context, S_PeakInfo* loc, double* xArray, double firstX, double deltaX, float* yArray, int summedSpectrumCount, double minMassAssignThreshold, [MarshalAs(UnmanagedType.U1)] bool doCentroid, [MarshalAs(UnmanagedType.U1)] bool doWidth, [MarshalAs(UnmanagedType.U1)] bool doArea)
+        internal static unsafe bool MeasurePeak(ps* context, S_PeakInfo* loc, double* xArray, double firstX, double deltaX, float* yArray, int summedSpectrumCount, double minMassAssignThreshold, [MarshalAs(UnmanagedType.U1)] bool doCentroid, [MarshalAs(UnmanagedType.U1)] bool doWidth, [MarshalAs(UnmanagedType.U1)] bool doArea)
         {
             double startY = yArray[*(int*)loc];
             double endY = yArray[*(int*)((byte*)loc + 8)];
@@ -440,7 +440,7 @@ partial class Module1
             return true;
         }
 
-        internal static unsafe double dpe(qe* context, int idx, double* xArray, double firstX, double deltaX)
+        internal static unsafe double IndexToX(qe* context, int idx, double* xArray, double firstX, double deltaX)
         {
             double _Result;
             if (xArray != null)
@@ -455,17 +455,17 @@ partial class Module1
         }
 
         /// <summary>
-        /// Converts time to mass as (A * (time - To))^2. The routine at 411 is its inverse for
+        /// Converts time to mass as (A * (time - To))^2. MassToTime is its inverse for
         /// non-negative A * (time - To).
         /// </summary>
-        internal static unsafe double dpf(qe* context, double time, double A, double To)
+        internal static unsafe double TimeToMass(qe* context, double time, double A, double To)
         {
             double temp;
             temp = A * (time - To);
             return temp * temp;
         }
 
-        internal static unsafe double dpg(qe* context, double mass, double A, double To)
+        internal static unsafe double MassToTime(qe* context, double mass, double A, double To)
         {
             return To + System.Math.Sqrt(mass) / A;
         }
@@ -490,7 +490,7 @@ partial class Module1
         {
         }
 
-        internal static unsafe S_PeakInfo* dpp(uint _Count, S_PeakInfo* hint)
+        internal static unsafe S_PeakInfo* AllocatePeakInfoBlock(uint _Count, S_PeakInfo* hint)
         {
             void* memory = null;
             if (_Count != 0u)
@@ -501,18 +501,18 @@ partial class Module1
                 }
                 if (memory == null)
                 {
-                    dvv();
+                    _Xbad_alloc();
                 }
             }
             return (S_PeakInfo*)memory;
         }
 
-        internal static unsafe int dpq(std.pu* iterator, std.pv* _Right)
+        internal static unsafe int IteratorDistance(std.pu* iterator, std.pv* _Right)
         {
             return (*(int*)iterator - *(int*)_Right) / 80;
         }
 
-        internal static unsafe std.qf* dpr(std.qf* vector)
+        internal static unsafe std.qf* Construct(std.qf* vector)
         {
             *(int*)vector = 0;
             *(int*)((byte*)vector + 4) = 0;
@@ -524,17 +524,17 @@ partial class Module1
         /// Removes the last element by moving the end pointer back 4 bytes. The vector must not be
         /// empty.
         /// </summary>
-        internal static unsafe void dpu(std.qf* vector)
+        internal static unsafe void PopBack(std.qf* vector)
         {
             *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) - 4;
         }
 
-        internal static unsafe int dpv(std.pv* iterator, std.pv* _Right)
+        internal static unsafe int ConstIteratorDistance(std.pv* iterator, std.pv* _Right)
         {
             return (*(int*)iterator - *(int*)_Right) / 80;
         }
 
-        internal static unsafe std.qi* dpw(std.qf* vector, std.qi* result)
+        internal static unsafe std.qi* VectorEnd(std.qf* vector, std.qi* result)
         {
             *(int**)result = *(int**)((byte*)vector + 4);
             Adopt((std._Iterator_base0*)result, (void*)vector);
@@ -542,18 +542,18 @@ partial class Module1
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool dpx(std.qf* vector, int* _Ptr)
+        internal static unsafe bool VectorOwns(std.qf* vector, int* _Ptr)
         {
             int* first = *(int**)vector;
             int* last = *(int**)((byte*)vector + 4);
             return _Ptr < last && first <= _Ptr;
         }
 
-        internal static unsafe void dpz(std.qf* vector, int* first, int* last)
+        internal static unsafe void VectorDestroyRange(std.qf* vector, int* first, int* last)
         {
         }
 
-        internal static unsafe std.qg* dqa(std.qg* pair, std.cz* source)
+        internal static unsafe std.qg* Construct(std.qg* pair, std.cz* source)
         {
             *(int*)pair = 0;
             *(int*)((byte*)pair + 4) = 0;
@@ -561,22 +561,22 @@ partial class Module1
             return pair;
         }
 
-        internal static unsafe int* dqb(std.qi* iterator)
+        internal static unsafe int* IteratorTarget(std.qi* iterator)
         {
             return *(int**)iterator;
         }
 
-        internal static unsafe uint dqd(std.qf* vector)
+        internal static unsafe uint VectorUnusedCapacity(std.qf* vector)
         {
             return (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 2);
         }
 
-        internal static unsafe uint dqe(std.qf* vector)
+        internal static unsafe uint VectorMaxSize(std.qf* vector)
         {
             return 1073741823;
         }
 
-        internal static unsafe uint dqf(std.qf* vector, uint _Count)
+        internal static unsafe uint VectorGrowCapacity(std.qf* vector, uint _Count)
         {
             // The int buffer holds elements of 4 bytes, so its limit is 1073741823, that is 2^30 -
             // 1.
@@ -597,7 +597,7 @@ partial class Module1
             return newCapacity;
         }
 
-        internal static unsafe std.qj* dqi(std.qj* vector)
+        internal static unsafe std.qj* Construct(std.qj* vector)
         {
             *(int*)vector = 0;
             *(int*)((byte*)vector + 4) = 0;
@@ -605,49 +605,49 @@ partial class Module1
             return vector;
         }
 
-        internal static unsafe std.qi* dqj(std.qi* iterator, int* _Parg, std._Container_base0* _Pvector)
+        internal static unsafe std.qi* InitIterator(std.qi* iterator, int* _Parg, std._Container_base0* _Pvector)
         {
             *(int**)iterator = _Parg;
             Adopt((std._Iterator_base0*)iterator, (void*)_Pvector);
             return iterator;
         }
 
-        internal static unsafe std.qi* dqk(std.qi* iterator, int _Off)
+        internal static unsafe std.qi* IteratorRetreat(std.qi* iterator, int _Off)
         {
             *(int*)iterator = *(int*)iterator + -_Off * 4;
             return iterator;
         }
 
-        internal static unsafe int* dql(std.qk* iterator)
+        internal static unsafe int* ConstIteratorTarget(std.qk* iterator)
         {
             return *(int**)iterator;
         }
 
-        internal static unsafe uint dqm(std.qf* vector)
+        internal static unsafe uint VectorCapacity(std.qf* vector)
         {
             return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
         }
 
-        internal static unsafe std.qi* dqn(std.qi* iterator, int _Off)
+        internal static unsafe std.qi* IteratorAdvance(std.qi* iterator, int _Off)
         {
             *(int*)iterator = *(int*)iterator + _Off * 4;
             return iterator;
         }
 
-        internal static unsafe std.qk* dqo(std.qk* iterator, int* _Parg, std._Container_base0* _Pvector)
+        internal static unsafe std.qk* InitConstIterator(std.qk* iterator, int* _Parg, std._Container_base0* _Pvector)
         {
             *(int**)iterator = _Parg;
             Adopt((std._Iterator_base0*)iterator, (void*)_Pvector);
             return iterator;
         }
 
-        internal static unsafe std.qk* dqp(std.qk* iterator, int _Off)
+        internal static unsafe std.qk* ConstIteratorAdvance(std.qk* iterator, int _Off)
         {
             *(int*)iterator = *(int*)iterator + _Off * 4;
             return iterator;
         }
 
-        internal static unsafe int dqs(qd* context, float* yArray, int numPoints, double* bline, double* minY, double* maxY, int* idxAtMaxY)
+        internal static unsafe int FastBaseline(qd* context, float* yArray, int numPoints, double* bline, double* minY, double* maxY, int* idxAtMaxY)
         {
             *bline = 0d;
             *minY = 0d;
@@ -689,7 +689,7 @@ partial class Module1
         /// the number of accepted points. Returns 1 on empty input and 5 once the tolerance has
         /// grown past 1024 times its starting value.
         /// </summary>
-        internal static unsafe int dqu(qd* context, float* yArray, int* numPoints, int numZeroes, int noiseWindow, double initTol, double* baseline, double* noise)
+        internal static unsafe int EstimateNoise(qd* context, float* yArray, int* numPoints, int numZeroes, int noiseWindow, double initTol, double* baseline, double* noise)
         {
             int status = 0;
             *noise = 0d;
@@ -887,7 +887,7 @@ partial class Module1
             return *(S_PeakInfo**)iterator;
         }
 
-        internal static unsafe ql* drl(ql* vector)
+        internal static unsafe ql* Construct(ql* vector)
         {
             *(float*)vector = 0f;
             *(int*)((byte*)vector + 4) = 0;
@@ -898,13 +898,13 @@ partial class Module1
         }
 
         /// <summary>
-        /// Baseline statistics like the routine at 587, but leading and trailing zeros are trimmed
+        /// Baseline statistics like FastBaseline, but leading and trailing zeros are trimmed
         /// and the spectrum shape is checked. After one drop, a second drop before 150 consecutive
         /// rises rejects the spectrum, and so does a flat nonzero step after a drop. The check
         /// stops after 150 rises or a late second drop. maxIndex starts at first.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool drq(qd* context, float* yArray, int numPoints, double* bline, double* minY, double* maxY, int* idxAtMaxY)
+        internal static unsafe bool FastBaselineIfRamp(qd* context, float* yArray, int numPoints, double* bline, double* minY, double* maxY, int* idxAtMaxY)
         {
             *bline = 0d;
             *minY = 0d;

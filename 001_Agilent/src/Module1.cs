@@ -67,7 +67,7 @@ internal partial class Module1
         internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
         [DllImport("", EntryPoint="", CallingConvention=CallingConvention.ThisCall, SetLastError=true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-        internal static extern unsafe void dvo(_Container_base0* p0);
+        internal static extern unsafe void _Orphan_all(_Container_base0* p0);
 
         [SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true, EntryPoint=""), MethodImpl(MethodImplOptions.Unmanaged)]
         internal static extern unsafe _Container_base12* dvp(_Container_base12* p0);
@@ -76,7 +76,7 @@ internal partial class Module1
         internal static extern unsafe void dvq(_Container_base12* p0);
 
         [DllImport("", CallingConvention=CallingConvention.ThisCall, SetLastError=true, EntryPoint=""), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-        internal static extern unsafe void dvr(_Container_base12* p0);
+        internal static extern unsafe void _Orphan_all(_Container_base12* p0);
 
         [DllImport("", EntryPoint="", CallingConvention=CallingConvention.StdCall, SetLastError=true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
         internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -97,7 +97,7 @@ internal partial class Module1
         internal static extern unsafe void dvu(sbyte* p0);
 
         [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="")]
-        internal static extern void dvv();
+        internal static extern void _Xbad_alloc();
 
         [SuppressUnmanagedCodeSecurity, DllImport("", EntryPoint="", CallingConvention=CallingConvention.ThisCall, SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
         internal static extern unsafe void dvw(_Container_base0* p0, _Container_base0* p1);
@@ -610,7 +610,7 @@ internal partial class Module1
         }
 
         [SpecialName]
-        internal static unsafe exception_ptr* aco(exception_ptr* self, exception_ptr* _Rhs)
+        internal static unsafe exception_ptr* op_assign(exception_ptr* self, exception_ptr* _Rhs)
         {
             Module1.__ExceptionPtrCopy(self, _Rhs);
             return self;
@@ -628,14 +628,14 @@ internal partial class Module1
         {
         }
 
-        internal static unsafe _Container_proxy* acp(_Container_proxy* self)
+        internal static unsafe _Container_proxy* Construct(_Container_proxy* self)
         {
             *(int*)self = 0;
             *(int*)((byte*)self + 4) = 0;
             return self;
         }
 
-        internal static unsafe _Iterator_base12* acq(_Iterator_base12* self)
+        internal static unsafe _Iterator_base12* Construct(_Iterator_base12* self)
         {
             *(int*)self = 0;
             *(int*)((byte*)self + 4) = 0;
@@ -646,7 +646,7 @@ internal partial class Module1
         {
         }
 
-        internal static unsafe void act(_Iterator_base12* self, _Container_base12* _Parent)
+        internal static unsafe void Adopt(_Iterator_base12* self, _Container_base12* _Parent)
         {
             // With a null parent the value at self is left as it was.
             if (_Parent != null)
@@ -661,20 +661,20 @@ internal partial class Module1
             return self;
         }
 
-        internal static unsafe int acw(IsotopeGrouper.IsotopeCluster* self)
+        internal static unsafe int GetClusterSize(IsotopeGrouper.IsotopeCluster* self)
         {
             return *(int*)((byte*)self + 8);
         }
 
         [SpecialName]
-        internal static unsafe IsotopeGrouper.IsotopeCluster* acy(IsotopeGrouper.IsotopeCluster* self, IsotopeGrouper.IsotopeCluster* cluster)
+        internal static unsafe IsotopeGrouper.IsotopeCluster* Construct(IsotopeGrouper.IsotopeCluster* self, IsotopeGrouper.IsotopeCluster* cluster)
         {
             *(int*)((byte*)self + 12) = 0;
             Module1.ada(self, cluster);
             return self;
         }
 
-        internal static unsafe void acz(IsotopeGrouper.IsotopeCluster* self)
+        internal static unsafe void Destruct(IsotopeGrouper.IsotopeCluster* self)
         {
             // Passes the pointer stored at offset 12 to dvs.
             Module1.dvs((void*)*(int*)((byte*)self + 12));
@@ -704,7 +704,7 @@ internal partial class Module1
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool adq(bu* self, bu* _Right)
+        internal static unsafe bool IteratorsDiffer(bu* self, bu* _Right)
         {
             // Compares the two values held at byte offset 8.
             return *(int*)((byte*)self + 8) != *(int*)((byte*)_Right + 8);
@@ -715,13 +715,13 @@ internal partial class Module1
             Module1.aej(self);
         }
 
-        internal static unsafe IsotopeGrouper.Peak* adt(cf* self, uint _Pos)
+        internal static unsafe IsotopeGrouper.Peak* At(cf* self, uint _Pos)
         {
             // Peak elements are 24 bytes apart from the start pointer at offset 0.
             return (IsotopeGrouper.Peak*)((byte*)*(int*)self + (_Pos * 24));
         }
 
-        internal static unsafe cg* adu(cg* self)
+        internal static unsafe cg* Construct(cg* self)
         {
             *(int*)self = 0;
             *(int*)((byte*)self + 4) = 0;
@@ -734,13 +734,13 @@ internal partial class Module1
             Module1.aen(self);
         }
 
-        internal static unsafe uint adw(cg* self)
+        internal static unsafe uint VectorSize(cg* self)
         {
             // Element count is (end - begin) / 4, the size of one pointer.
             return (uint)((*(int*)((byte*)self + 4) - *(int*)self) >> 2);
         }
 
-        internal static unsafe IsotopeGrouper.Peak** adx(cg* self, uint _Pos)
+        internal static unsafe IsotopeGrouper.Peak** At(cg* self, uint _Pos)
         {
             // Indexes 4-byte pointer slots from the start pointer.
             return (IsotopeGrouper.Peak**)((byte*)*(int*)self + (_Pos * 4));
