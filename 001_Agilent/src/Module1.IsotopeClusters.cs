@@ -43,7 +43,7 @@ internal partial class Module1
     /// <summary>
     /// A new follower starts at 32767, the largest short, with a zero flag byte.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.FirstFollower* byf(IsotopeGrouper_008.FirstFollower* a) {
+    internal static unsafe IsotopeGrouper_008.FirstFollower* Construct(IsotopeGrouper_008.FirstFollower* a) {
         *(short*)a = 32767;
         *(sbyte*)((nint)a + 2) = 0;
         return a;
@@ -77,7 +77,7 @@ internal partial class Module1
     /// Initialises an empty list. The head pointer is zeroed before cio builds the sentinel node,
     /// so a failure leaves no stale value.
     /// </summary>
-    internal static unsafe IsotopeGrouper_008.PeakList* byv(IsotopeGrouper_008.PeakList* a) {
+    internal static unsafe IsotopeGrouper_008.PeakList* Init(IsotopeGrouper_008.PeakList* a) {
         *(int*)a = 0;
         *(int*)((nint)a + 4) = 0;
         *(int*)a = cio((std.kr*)a, 0, 0);
@@ -279,7 +279,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.kk* cad(std.kk* a) {
+    internal static unsafe std.kk* Init(std.kk* a) {
         *(int*)a = 0;
         *(int*)((nint)a + 4) = 0;
         *(int*)a = cio((std.kr*)a, 0, 0);
@@ -300,32 +300,32 @@ internal partial class Module1
         return (uint)(*(int*)((nint)a + 4));
     }
 
-    internal static unsafe std.ke* cal(std.ke* a) {
+    internal static unsafe std.ke* Construct(std.ke* a) {
         *(int*)a = 0;
         *(int*)((nint)a + 4) = 0;
         *(int*)((nint)a + 8) = 0;
         return a;
     }
 
-    internal static unsafe void cam(std.ke* a) {
-        cdb(a);
+    internal static unsafe void Destruct(std.ke* a) {
+        VectorTidy(a);
         return;
     }
 
-    internal static unsafe uint cao(std.ke* a) {
+    internal static unsafe uint VectorSize(std.ke* a) {
         // Element count is (last - first) / 4, since each slot is a 4-byte peak pointer.
         return (uint)(*(int*)((nint)a + 4) - *(int*)a >> 2);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** cap(std.ke* a, uint _Pos) {
+    internal static unsafe IsotopeGrouper_008.Peak** At(std.ke* a, uint _Pos) {
         return (IsotopeGrouper_008.Peak**)((int)(_Pos * 4) + *(int*)a);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** dyd(std.ke* a, uint _Pos) {
+    internal static unsafe IsotopeGrouper_008.Peak** ItemAt(std.ke* a, uint _Pos) {
         return (IsotopeGrouper_008.Peak**)((int)(_Pos * 4) + *(int*)a);
     }
 
-    internal static unsafe void caq(std.ke* a, IsotopeGrouper_008.Peak** _Val) {
+    internal static unsafe void PushBack(std.ke* a, IsotopeGrouper_008.Peak** _Val) {
         IsotopeGrouper_008.Peak** slot;
         uint last = (uint)(*(int*)((nint)a + 4));
         IsotopeGrouper_008.Peak** target;
@@ -367,18 +367,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void car(std.ke* a) {
+    internal static unsafe void VectorClear(std.ke* a) {
         // Clears by moving last back to first. Capacity and buffer are kept.
         _Orphan_all((std._Container_base0*)a);
         *(int*)((nint)a + 4) = *(int*)a;
     }
 
-    internal static unsafe uint cas(std.ka* a) {
+    internal static unsafe uint VectorSize(std.ka* a) {
         // Elements here are 24 bytes, so the count divides the byte span by 24.
         return (uint)((*(int*)((nint)a + 4) - *(int*)a) / 24);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak* cat(std.ka* a, uint _Pos) {
+    internal static unsafe IsotopeGrouper_008.Peak* At(std.ka* a, uint _Pos) {
         return (IsotopeGrouper_008.Peak*)((int)(_Pos * 24) + *(int*)a);
     }
 
@@ -396,7 +396,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cbf(std.kd* a, std.kd* _Right) {
+    internal static unsafe bool IteratorsDiffer(std.kd* a, std.kd* _Right) {
         // Iterators compare by the position at offset 8. This returns true when they differ.
         return (((byte)((*(int*)((nint)a + 8)) == (*(int*)((nint)_Right + 8)) ? 1 : 0)) == 0 ? 1 : 0) != 0;
     }
@@ -406,7 +406,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cbp(std.kf* a, std.kf* _Right) {
+    internal static unsafe bool IteratorsDiffer(std.kf* a, std.kf* _Right) {
         return (((byte)((*(int*)((nint)a + 8)) == (*(int*)((nint)_Right + 8)) ? 1 : 0)) == 0 ? 1 : 0) != 0;
     }
 
@@ -415,42 +415,42 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cbz(std.ki* a, std.ki* _Right) {
+    internal static unsafe bool IteratorsDiffer(std.ki* a, std.ki* _Right) {
         return (((byte)((*(int*)((nint)a + 8)) == (*(int*)((nint)_Right + 8)) ? 1 : 0)) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.jx* cca(std.jx* a) {
+    internal static unsafe std.jx* InitIterator(std.jx* a) {
         *(int*)a = 0;
         return a;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** ccb(std.jx* a) {
+    internal static unsafe IsotopeGrouper_008.Peak** IteratorTarget(std.jx* a) {
         // The node payload sits 8 bytes past the node start, after the two link pointers.
         return (IsotopeGrouper_008.Peak**)((*(int*)a) + 8);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ccd(std.jx* a, std.jx* _Right) {
+    internal static unsafe bool IteratorsDiffer(std.jx* a, std.jx* _Right) {
         return (((byte)((*(int*)a) == (*(int*)_Right) ? 1 : 0)) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.kj* cce(std.kj* a) {
+    internal static unsafe std.kj* Construct(std.kj* a) {
         *(int*)a = 0;
         *(int*)((nint)a + 4) = 0;
         *(int*)((nint)a + 8) = 0;
         return a;
     }
 
-    internal static unsafe void ccf(std.kj* a) {
-        ces(a);
+    internal static unsafe void Destruct(std.kj* a) {
+        VectorTidy(a);
         return;
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* cch(std.kj* a, uint _Pos) {
+    internal static unsafe IsotopeGrouper_008.FirstFollower* At(std.kj* a, uint _Pos) {
         return (IsotopeGrouper_008.FirstFollower*)((int)(_Pos * 4) + *(int*)a);
     }
 
-    internal static unsafe IsotopeGrouper_008.FirstFollower* dye(std.kj* a, uint _Pos) {
+    internal static unsafe IsotopeGrouper_008.FirstFollower* ItemAt(std.kj* a, uint _Pos) {
         return (IsotopeGrouper_008.FirstFollower*)((int)(_Pos * 4) + *(int*)a);
     }
 
@@ -469,7 +469,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.ko* ccn(std.ko* a, std.kq* _Al) {
+    internal static unsafe std.ko* Init(std.ko* a, std.kq* _Al) {
         *(int*)a = 0;
         *(int*)((nint)a + 4) = 0;
         *(int*)a = cio((std.kr*)a, 0, 0);
@@ -489,7 +489,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** ccr(std.ks* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.Peak** allocate(std.ks* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             // Counts above 2^30 - 1 would overflow the 4-byte size, so _Xbad_alloc is called and null
@@ -515,12 +515,12 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe std.jy* ccu(std.ke* a, std.jy* b) {
+    internal static unsafe std.jy* VectorBegin(std.ke* a, std.jy* b) {
         *(int*)b = *(int*)a;
         return b;
     }
 
-    internal static unsafe std.jy* ccv(std.ke* a, std.jy* b) {
+    internal static unsafe std.jy* VectorEnd(std.ke* a, std.jy* b) {
         *(int*)b = *(int*)((nint)a + 4);
         return b;
     }
@@ -528,16 +528,16 @@ internal partial class Module1
     /// <summary>
     /// Drops the last count slots without destroying them. The count must not exceed the size.
     /// </summary>
-    internal static unsafe void ccw(std.ke* a, uint _Count) {
+    internal static unsafe void VectorDropLast(std.ke* a, uint _Count) {
         *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + (int)_Count * -4;
     }
 
-    internal static unsafe void ccy(std.ke* a, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last) {
+    internal static unsafe void VectorOrphanRange(std.ke* a, IsotopeGrouper_008.Peak** _First, IsotopeGrouper_008.Peak** _Last) {
         return;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ccz(std.ke* a, IsotopeGrouper_008.Peak** _Ptr) {
+    internal static unsafe bool VectorOwns(std.ke* a, IsotopeGrouper_008.Peak** _Ptr) {
         int inside;
         if (!((nuint)_Ptr >= (uint)(*(int*)((nint)a + 4))) && !((uint)(*(int*)a) > (nuint)_Ptr)) { inside = 1; } else { inside = 0; };
         return (((byte)inside) != 0);
@@ -547,7 +547,7 @@ internal partial class Module1
     /// Frees the buffer only when one exists and resets all three pointers, so calling it twice is
     /// harmless.
     /// </summary>
-    internal static unsafe void cdb(std.ke* a) {
+    internal static unsafe void VectorTidy(std.ke* a) {
         if (*(int*)a != 0) {
             _Orphan_all((std._Container_base0*)a);
             delete((void*)*(int*)a);
@@ -557,7 +557,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void cdc(std.ke* a, IsotopeGrouper_008.Peak** A_0, IsotopeGrouper_008.Peak** A_1) {
+    internal static unsafe void VectorDestroyRange(std.ke* a, IsotopeGrouper_008.Peak** A_0, IsotopeGrouper_008.Peak** A_1) {
         return;
     }
 
@@ -580,7 +580,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* cdl(std.lc* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* allocate(std.lc* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             // Clusters are 16 bytes, so 2^28 - 1 is the largest count whose byte size fits in 32
@@ -598,7 +598,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster*)(block);
     }
 
-    internal static unsafe uint cdm(std.lg* a, uint _Off) {
+    internal static unsafe uint GetBlock(std.lg* a, uint _Off) {
         // Wraps a deque offset by masking with the map size minus one. This assumes the map size
         // at offset 8 is a power of two.
         return (uint)(*(int*)((nint)a + 8) - 1) & _Off;
@@ -608,22 +608,22 @@ internal partial class Module1
         return cbc((std.kd*)a);
     }
 
-    internal static unsafe std.kc* cbb(std.kc* a) {
+    internal static unsafe std.kc* IteratorIncrement(std.kc* a) {
         *(int*)((nint)a + 8) = *(int*)((nint)a + 8) + 1;
         return a;
     }
 
-    internal static unsafe std.kd* cbe(std.kd* a) {
+    internal static unsafe std.kd* IteratorIncrement(std.kd* a) {
         *(int*)((nint)a + 8) = *(int*)((nint)a + 8) + 1;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cdo(std.kd* a, std.kd* _Right) {
+    internal static unsafe bool IteratorsEqual(std.kd* a, std.kd* _Right) {
         return (((byte)(*(int*)((nint)a + 8) == *(int*)((nint)_Right + 8) ? 1 : 0)) != 0);
     }
 
-    internal static unsafe void cdp(std.kd* a, std.lg* _Pdeque) {
+    internal static unsafe void AssignContainer(std.kd* a, std.lg* _Pdeque) {
         // A null deque leaves the iterator's owner pointer unchanged.
         if (_Pdeque != null) {
             *(int*)a = *(int*)_Pdeque;
@@ -635,23 +635,23 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe uint cdv(std.li* a, uint _Off) {
+    internal static unsafe uint GetBlock(std.li* a, uint _Off) {
         // The offset is shifted right by 2 before masking, so four elements share a block. Shift
         // binds tighter than &.
         return (uint)(*(int*)((nint)a + 8) - 1) & _Off >> 2;
     }
 
-    internal static unsafe std.kf* cbo(std.kf* a) {
+    internal static unsafe std.kf* IteratorIncrement(std.kf* a) {
         *(int*)((nint)a + 8) = *(int*)((nint)a + 8) + 1;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cdw(std.kf* a, std.kf* _Right) {
+    internal static unsafe bool IteratorsEqual(std.kf* a, std.kf* _Right) {
         return (((byte)(*(int*)((nint)a + 8) == *(int*)((nint)_Right + 8) ? 1 : 0)) != 0);
     }
 
-    internal static unsafe void cdx(std.kf* a, std.li* _Pdeque) {
+    internal static unsafe void AssignContainer(std.kf* a, std.li* _Pdeque) {
         if (_Pdeque != null) {
             *(int*)a = *(int*)_Pdeque;
         }
@@ -666,7 +666,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* cef(std.ll* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.PeakList* allocate(std.ll* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             // PeakList entries are 8 bytes, which gives a limit of 2^29 - 1.
@@ -683,28 +683,28 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList*)(block);
     }
 
-    internal static unsafe uint ceg(std.lp* a, uint _Off) {
+    internal static unsafe uint GetBlock(std.lp* a, uint _Off) {
         // Here two elements share a block.
         return (uint)(*(int*)((nint)a + 8) - 1) & _Off >> 1;
     }
 
-    internal static unsafe std.kh* cby(std.kh* a) {
+    internal static unsafe std.kh* IteratorIncrement(std.kh* a) {
         *(int*)((nint)a + 8) = *(int*)((nint)a + 8) + 1;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cej(std.ki* a, std.ki* _Right) {
+    internal static unsafe bool IteratorsEqual(std.ki* a, std.ki* _Right) {
         return (((byte)(*(int*)((nint)a + 8) == *(int*)((nint)_Right + 8) ? 1 : 0)) != 0);
     }
 
-    internal static unsafe std.jx* cca(std.jx* a, std.ky* _Pnode, std.kx* _Plist) {
+    internal static unsafe std.jx* InitIterator(std.jx* a, std.ky* _Pnode, std.kx* _Plist) {
         *(int*)a = (int)_Pnode;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cek(std.jx* a, std.jx* _Right) {
+    internal static unsafe bool IteratorsEqual(std.jx* a, std.jx* _Right) {
         return (((byte)((*(int*)a) == (*(int*)_Right) ? 1 : 0)) != 0);
     }
 
@@ -713,29 +713,29 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.kl* cem(std.kl* a, std.ky* _Pnode, std.kx* _Plist) {
+    internal static unsafe std.kl* InitConstIterator(std.kl* a, std.ky* _Pnode, std.kx* _Plist) {
         *(int*)a = (int)_Pnode;
         return a;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** cen(std.kl* a) {
+    internal static unsafe IsotopeGrouper_008.Peak** ConstIteratorTarget(std.kl* a) {
         return (IsotopeGrouper_008.Peak**)((*(int*)a) + 8);
     }
 
-    internal static unsafe uint cep(std.kj* a) {
+    internal static unsafe uint VectorSize(std.kj* a) {
         return (uint)(*(int*)((nint)a + 4) - *(int*)a >> 2);
     }
 
-    internal static unsafe void ceq(std.kj* a, uint _Count) {
+    internal static unsafe void VectorDropLast(std.kj* a, uint _Count) {
         // Moves last back by count four-byte elements. The caller keeps the count within the size.
         IsotopeGrouper_008.FirstFollower* newLast = (IsotopeGrouper_008.FirstFollower*)(*(int*)((nint)a + 4) - (int)(_Count << 2));
         *(int*)((nint)a + 4) = (int)newLast;
     }
 
     /// <summary>
-    /// Same release pattern as cdb for the follower vector.
+    /// Same release pattern as VectorTidy for the follower vector.
     /// </summary>
-    internal static unsafe void ces(std.kj* a) {
+    internal static unsafe void VectorTidy(std.kj* a) {
         if (*(int*)a != 0) {
             _Orphan_all((std._Container_base0*)a);
             delete((void*)*(int*)a);
@@ -768,15 +768,15 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void cey(std.lg* a) {
+    internal static unsafe void _Destroy(std.lg* a) {
         dvq((std._Container_base12*)a);
     }
 
-    internal static unsafe void cez(std.li* a) {
+    internal static unsafe void _Destroy(std.li* a) {
         dvq((std._Container_base12*)a);
     }
 
-    internal static unsafe void cfa(std.lp* a) {
+    internal static unsafe void _Destroy(std.lp* a) {
         dvq((std._Container_base12*)a);
     }
 
@@ -784,7 +784,7 @@ internal partial class Module1
         delete((void*)_Pnode);
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak** cff(std.kq* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.Peak** allocate(std.kq* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             if (1073741823u < _Count) {
@@ -800,7 +800,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak**)(block);
     }
 
-    internal static unsafe std.kr* cfg(std.kr* a, std.kq* A_0) {
+    internal static unsafe std.kr* Init(std.kr* a, std.kq* A_0) {
         *(int*)a = 0;
         *(int*)((nint)a + 4) = 0;
         *(int*)a = cio(a, 0, 0);
@@ -819,7 +819,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void cfj(std.ks* a, IsotopeGrouper_008.Peak** _Ptr, uint _Count) {
+    internal static unsafe void deallocate(std.ks* a, IsotopeGrouper_008.Peak** _Ptr, uint _Count) {
         delete((void*)_Ptr);
     }
 
@@ -827,12 +827,12 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe uint cfl(std.ke* a) {
+    internal static unsafe uint VectorUnusedCapacity(std.ke* a) {
         // Free slots are (end of capacity - last) / 4.
         return (uint)(*(int*)((nint)a + 8) - *(int*)((nint)a + 4) >> 2);
     }
 
-    internal static unsafe uint cfm(std.ke* a) {
+    internal static unsafe uint VectorMaxSize(std.ke* a) {
         return 1073741823u;
     }
 
@@ -841,7 +841,7 @@ internal partial class Module1
     /// larger. It gives 0 when growing by half would pass 2^30 - 1. For a capacity of 8 and a
     /// request of 9 the result is 12.
     /// </summary>
-    internal static unsafe uint cfn(std.ke* a, uint _Count) {
+    internal static unsafe uint VectorGrowCapacity(std.ke* a, uint _Count) {
         uint result, grown;
         uint capacity = (uint)(*(int*)((nint)a + 8) - *(int*)a >> 2);
         uint half = capacity >> 1;
@@ -860,16 +860,16 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe uint cfr(std.kb* a) {
+    internal static unsafe uint max_size(std.kb* a) {
         return 268435455u;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cfs(std.kb* a) {
+    internal static unsafe bool empty(std.kb* a) {
         return (((byte)(*(int*)((nint)a + 16) == 0 ? 1 : 0)) != 0);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster* cfv(std.la* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster* allocate(std.la* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             if (268435455u < _Count) {
@@ -888,7 +888,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the map through _Orphan_all before freeing it and then nulls the pointer.
     /// </summary>
-    internal static unsafe void cfx(std.lb* a) {
+    internal static unsafe void tidy(std.lb* a) {
         _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
@@ -898,11 +898,11 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void cfz(std.lc* a, IsotopeGrouper_008.IsotopeCluster* _Ptr, uint _Count) {
+    internal static unsafe void deallocate(std.lc* a, IsotopeGrouper_008.IsotopeCluster* _Ptr, uint _Count) {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe IsotopeGrouper_008.IsotopeCluster** cga(std.lz* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.IsotopeCluster** allocate(std.lz* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             if (1073741823u < _Count) {
@@ -918,7 +918,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.IsotopeCluster**)(block);
     }
 
-    internal static unsafe void cgb(std.lz* a, IsotopeGrouper_008.IsotopeCluster** _Ptr, uint _Count) {
+    internal static unsafe void deallocate(std.lz* a, IsotopeGrouper_008.IsotopeCluster** _Ptr, uint _Count) {
         delete((void*)_Ptr);
     }
 
@@ -926,12 +926,12 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe uint cge(std.km* a) {
+    internal static unsafe uint max_size(std.km* a) {
         return 1073741823u;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cgf(std.km* a) {
+    internal static unsafe bool empty(std.km* a) {
         return (((byte)(*(int*)((nint)a + 16) == 0 ? 1 : 0)) != 0);
     }
 
@@ -946,13 +946,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void cgj(std.lh* a) {
+    internal static unsafe void tidy(std.lh* a) {
         _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
     }
 
-    internal static unsafe IsotopeGrouper_008.Peak*** cgk(std.mb* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.Peak*** allocate(std.mb* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             if (1073741823u < _Count) {
@@ -968,7 +968,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.Peak***)(block);
     }
 
-    internal static unsafe void cgl(std.mb* a, IsotopeGrouper_008.Peak*** _Ptr, uint _Count) {
+    internal static unsafe void deallocate(std.mb* a, IsotopeGrouper_008.Peak*** _Ptr, uint _Count) {
         delete((void*)_Ptr);
     }
 
@@ -976,16 +976,16 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe uint cgo(std.kn* a) {
+    internal static unsafe uint max_size(std.kn* a) {
         return 536870911u;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cgp(std.kn* a) {
+    internal static unsafe bool empty(std.kn* a) {
         return (((byte)(*(int*)((nint)a + 16) == 0 ? 1 : 0)) != 0);
     }
 
-    internal static unsafe IsotopeGrouper_008.PeakList* cgs(std.lj* a, uint _Count) {
+    internal static unsafe IsotopeGrouper_008.PeakList* allocate(std.lj* a, uint _Count) {
         void* block = null;
         if (_Count != 0u) {
             if (536870911u < _Count) {
@@ -1001,7 +1001,7 @@ internal partial class Module1
         return (IsotopeGrouper_008.PeakList*)(block);
     }
 
-    internal static unsafe void cgu(std.lk* a) {
+    internal static unsafe void tidy(std.lk* a) {
         _Orphan_all((std._Container_base12*)a);
         delete((void*)*(int*)a);
         *(int*)a = 0;
@@ -1011,7 +1011,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void cgw(std.ll* a, IsotopeGrouper_008.PeakList* _Ptr, uint _Count) {
+    internal static unsafe void deallocate(std.ll* a, IsotopeGrouper_008.PeakList* _Ptr, uint _Count) {
         delete((void*)_Ptr);
     }
 }
