@@ -77,7 +77,7 @@ namespace TorraTec
             string args = string.Format(CultureInfo.InvariantCulture, "/C {0}", wrapper);
             if ((_CommandLine != null) && (_CommandLine.Length > 0))
             {
-                args += string.Format(CultureInfo.InvariantCulture, " {0}", _CommandLine, CultureInfo.InvariantCulture);
+                args += string.Format(CultureInfo.InvariantCulture, " {0}", _CommandLine);
             }
             System.Diagnostics.ProcessStartInfo sInfo =
                 new System.Diagnostics.ProcessStartInfo(exe, args);
@@ -164,7 +164,7 @@ namespace TorraTec
             string args = string.Format(CultureInfo.InvariantCulture, "/C {0}", "notepad");
             if ((CommandLine != null) && (CommandLine.Length > 0))
             {
-                args += string.Format(CultureInfo.InvariantCulture, " {0}", CommandLine, CultureInfo.InvariantCulture);
+                args += string.Format(CultureInfo.InvariantCulture, " {0}", CommandLine);
             }
             System.Diagnostics.ProcessStartInfo sInfo =
                 new System.Diagnostics.ProcessStartInfo(exe, args);
@@ -389,8 +389,7 @@ namespace TorraTec
         private string[] DirectoryList()
         {
             string[] dirs = null;
-            string strLib = null;
-            strLib = parentDir + "\\libs";
+            string strLib = parentDir + "\\libs";
             string errorMsg;
             char[] sep1;
             string[] parts;
@@ -419,8 +418,7 @@ namespace TorraTec
         private void PopulateLibListBox()
         {
             string errorMsg = null;
-            string[] dirs = null;
-            dirs = DirectoryList();
+            string[] dirs = DirectoryList();
             errorMsg = "There are no libraries available in the " + parentDir + "\\libs directory.";
             errorMsg += ("\nPlease close the program and populate " + parentDir + "\\libs directory.");
             try
@@ -459,7 +457,7 @@ namespace TorraTec
             string cmdArgs = null;
             int iCount, i;
             string[] parts;
-            char[] Achar = null; ;
+            char[] Achar = null;
             string[] summaryFile;
             string inDir;
             string[] outDir = null;
@@ -496,7 +494,6 @@ namespace TorraTec
                 {
                     inDir += "--in_dir \"" + s.TrimEnd('\r') + "\"\n";
                 }
-                cmdArgs = "";
                 cmdArgs = inDir + "--out_dir \"" + textBox_OutDir.Text + "\"";
                 // Check if output directory is empty
                 if (Directory.Exists(textBox_OutDir.Text))
@@ -653,12 +650,10 @@ namespace TorraTec
         private void listView_Logs_ItemActivate(object sender, EventArgs e)
         {
             string path;
-            ListViewItem item;
             ListView.SelectedListViewItemCollection collection = listView_Logs.SelectedItems;
             string extension;
-            foreach (ListViewItem item_loopVariable in collection)
+            foreach (ListViewItem item in collection)
             {
-                item = item_loopVariable;
                 // Sub-item indices follow the order columns were added, not their DisplayIndex. So
                 // index 2 is Location in both lists, even though listView_Logs shows Size before
                 // Location. The full path is Location + "\\" + the name in column 0.
@@ -737,11 +732,9 @@ namespace TorraTec
 
         private void listView_logDirs_MouseClick(object sender, MouseEventArgs e)
         {
-            ListViewItem item;
             ListView.SelectedListViewItemCollection collection = listView_logDirs.SelectedItems;
-            foreach (ListViewItem item_loopVariable in collection)
+            foreach (ListViewItem item in collection)
             {
-                item = item_loopVariable;
                 currLogDir = item.SubItems[LW_PATH_COLUMN_INDEX].Text + "\\" + item.SubItems[0].Text;
                 PopulateLogList(currLogDir);
             }
@@ -965,8 +958,7 @@ namespace TorraTec
         private string MyJoin(string[] MyArray, string JoinChar)
         {
             int index;
-            string returnStr = null;
-            returnStr = "";
+            string returnStr = "";
             for (index = 0; index < MyArray.Length; index++)
             {
                 returnStr += (MyArray[index] + JoinChar);
