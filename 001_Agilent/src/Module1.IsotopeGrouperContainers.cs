@@ -43,7 +43,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void bsg(std.ck* allocator, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void construct(std.ck* allocator, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         // The original pointer is kept for the cleanup call in finally, which runs only if the
         // copy did not complete.
@@ -67,12 +67,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bsh(std.hn* allocator, IsotopeGrouper.FirstFollower* _Ptr)
+    internal static unsafe void destroy(std.hn* allocator, IsotopeGrouper.FirstFollower* _Ptr)
     {
 
     }
 
-    internal static unsafe void bsi(std.cz* allocator, int* _Ptr, int* value)
+    internal static unsafe void construct(std.cz* allocator, int* _Ptr, int* value)
     {
         int* original = _Ptr;
         bool constructed = false;
@@ -98,7 +98,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void bsk(std.cl* allocator, IsotopeGrouper.IsotopeCluster** _Ptr)
+    internal static unsafe void destroy(std.cl* allocator, IsotopeGrouper.IsotopeCluster** _Ptr)
     {
 
     }
@@ -140,12 +140,12 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void bsq(std.jb* allocator, std.gv** _Ptr)
+    internal static unsafe void destroy(std.jb* allocator, std.gv** _Ptr)
     {
 
     }
 
-    internal static unsafe void bsr(std.jb* allocator, IsotopeGrouper.Peak** _Ptr)
+    internal static unsafe void destroy(std.jb* allocator, IsotopeGrouper.Peak** _Ptr)
     {
 
     }
@@ -155,12 +155,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void bst(std.jc* allocator, std.hb** _Ptr)
+    internal static unsafe void destroy(std.jc* allocator, std.hb** _Ptr)
     {
 
     }
 
-    internal static unsafe void bsu(std.jc* allocator, IsotopeGrouper.IsotopeCluster** _Ptr)
+    internal static unsafe void destroy(std.jc* allocator, IsotopeGrouper.IsotopeCluster** _Ptr)
     {
 
     }
@@ -199,7 +199,7 @@ internal partial class Module1
         return default(std._Nonscalar_ptr_iterator_tag);
     }
 
-    internal static unsafe void btb(std.cz* allocator, int* _Ptr)
+    internal static unsafe void destroy(std.cz* allocator, int* _Ptr)
     {
 
     }
@@ -226,7 +226,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void bte(std.cz* allocator, int** _Ptr)
+    internal static unsafe void destroy(std.cz* allocator, int** _Ptr)
     {
 
     }
@@ -253,7 +253,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void bth(std.cl* allocator, IsotopeGrouper.IsotopeCluster*** _Ptr)
+    internal static unsafe void destroy(std.cl* allocator, IsotopeGrouper.IsotopeCluster*** _Ptr)
     {
 
     }
@@ -280,7 +280,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void btk(std.ck* allocator, IsotopeGrouper.Peak*** _Ptr)
+    internal static unsafe void destroy(std.ck* allocator, IsotopeGrouper.Peak*** _Ptr)
     {
 
     }
@@ -307,7 +307,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void btn(std.ic* allocator, IsotopeGrouper.PeakList** _Ptr)
+    internal static unsafe void destroy(std.ic* allocator, IsotopeGrouper.PeakList** _Ptr)
     {
 
     }
@@ -334,7 +334,7 @@ internal partial class Module1
         return (IsotopeGrouper.IsotopeCluster**)((byte*)dest + byteCount);
     }
 
-    internal static unsafe void bts(std.ef* allocator, std.da** _Ptr)
+    internal static unsafe void destroy(std.ef* allocator, std.da** _Ptr)
     {
 
     }
@@ -370,27 +370,27 @@ internal partial class Module1
         return (float*)((byte*)dest + byteCount);
     }
 
-    internal static unsafe void bty(std.ck* allocator, IsotopeGrouper.Peak** _Ptr)
+    internal static unsafe void destroy(std.ck* allocator, IsotopeGrouper.Peak** _Ptr)
     {
 
     }
 
-    internal static unsafe void bua(std.jm* allocator, std.il** _Ptr)
+    internal static unsafe void destroy(std.jm* allocator, std.il** _Ptr)
     {
 
     }
 
-    internal static unsafe void bub(std.ef* allocator, int* _Ptr)
+    internal static unsafe void destroy(std.ef* allocator, int* _Ptr)
     {
 
     }
 
-    internal static unsafe void buc(std.jm* allocator, IsotopeGrouper.Peak** _Ptr)
+    internal static unsafe void destroy(std.jm* allocator, IsotopeGrouper.Peak** _Ptr)
     {
 
     }
 
-    internal static unsafe void bud(std.jb* allocator, std.gv** _Ptr, std.gv** value)
+    internal static unsafe void construct(std.jb* allocator, std.gv** _Ptr, std.gv** value)
     {
         std.gv** original = _Ptr;
         bool constructed = false;
@@ -411,7 +411,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bue(std.jc* allocator, std.hb** _Ptr, std.hb** value)
+    internal static unsafe void construct(std.jc* allocator, std.hb** _Ptr, std.hb** value)
     {
         std.hb** original = _Ptr;
         bool constructed = false;
@@ -448,7 +448,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void bug(std.ef* allocator, std.da** _Ptr, std.da** value)
+    internal static unsafe void construct(std.ef* allocator, std.da** _Ptr, std.da** value)
     {
         std.da** original = _Ptr;
         bool constructed = false;
@@ -487,7 +487,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void buk(std.jm* allocator, std.il** _Ptr, std.il** value)
+    internal static unsafe void construct(std.jm* allocator, std.il** _Ptr, std.il** value)
     {
         std.il** original = _Ptr;
         bool constructed = false;
@@ -602,20 +602,20 @@ internal partial class Module1
     /// Moves only the offset field forward by one; no block wrap is handled here, unlike the
     /// decrement helpers.
     /// </summary>
-    internal static unsafe std.fv* buw(std.fv* iterator)
+    internal static unsafe std.fv* IteratorIncrement(std.fv* iterator)
     {
         *((uint*)iterator + 1) = (*((uint*)iterator + 1) + 1);
         return iterator;
     }
 
-    internal static unsafe std.fv* bux(std.fv* iterator)
+    internal static unsafe std.fv* IteratorDecrement(std.fv* iterator)
     {
         *((uint*)iterator + 1) = (*((uint*)iterator + 1) - 1);
         return iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool buy(std.jq* iterator, std.jq* _Right)
+    internal static unsafe bool IteratorsDiffer(std.jq* iterator, std.jq* _Right)
     {
         // Compares only the offset fields, so two iterators over different containers with equal
         // offsets count as equal.
@@ -644,27 +644,27 @@ internal partial class Module1
     /// Sets the owning container pointer first and the offset second, the same two fields the step
     /// and compare helpers read.
     /// </summary>
-    internal static unsafe std.fv* bvb(std.fv* iterator, uint _Off, std._Container_base12* _Pdeque)
+    internal static unsafe std.fv* InitIterator(std.fv* iterator, uint _Off, std._Container_base12* _Pdeque)
     {
         *((std._Container_base12**)iterator) = _Pdeque;
         *((uint*)iterator + 1) = _Off;
         return iterator;
     }
 
-    internal static unsafe std.jq* bvc(std.jq* iterator)
+    internal static unsafe std.jq* IteratorIncrement(std.jq* iterator)
     {
         *((uint*)iterator + 1) = (*((uint*)iterator + 1) + 1);
         return iterator;
     }
 
-    internal static unsafe std.jq* bvd(std.jq* iterator)
+    internal static unsafe std.jq* IteratorDecrement(std.jq* iterator)
     {
         *((uint*)iterator + 1) = (*((uint*)iterator + 1) - 1);
         return iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bve(std.jq* iterator, std.jq* _Right)
+    internal static unsafe bool IteratorsEqual(std.jq* iterator, std.jq* _Right)
     {
         // Equality by offset field alone, the counterpart of the inequality test.
         return *((uint*)iterator + 1) == *((uint*)_Right + 1);
@@ -687,7 +687,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.jq* bvg(std.jq* iterator, uint _Off, std._Container_base12* _Pdeque)
+    internal static unsafe std.jq* InitIterator(std.jq* iterator, uint _Off, std._Container_base12* _Pdeque)
     {
         *((std._Container_base12**)iterator) = _Pdeque;
         *((uint*)iterator + 1) = _Off;
@@ -852,12 +852,12 @@ internal partial class Module1
         delete((void*)_Pnode);
     }
 
-    internal static unsafe IsotopeGrouper.IsotopeCluster* bwo(std.fv* iterator)
+    internal static unsafe IsotopeGrouper.IsotopeCluster* IteratorTarget(std.fv* iterator)
     {
         return bws((std.jq*)iterator);
     }
 
-    internal static unsafe int bwq(std.fv* iterator, std.jq* _Right)
+    internal static unsafe int IteratorDistance(std.fv* iterator, std.jq* _Right)
     {
         uint current = 0;
         uint other;
@@ -877,13 +877,13 @@ internal partial class Module1
         return (int)result;
     }
 
-    internal static unsafe std.fv* bwr(std.fv* iterator, int _Off)
+    internal static unsafe std.fv* IteratorAdvance(std.fv* iterator, int _Off)
     {
         *((int*)iterator + 1) = (*((int*)iterator + 1) + _Off);
         return iterator;
     }
 
-    internal static unsafe int bwt(std.jq* iterator, std.jq* _Right)
+    internal static unsafe int IteratorDistance(std.jq* iterator, std.jq* _Right)
     {
         uint current = 0;
         uint other;
@@ -903,7 +903,7 @@ internal partial class Module1
         return (int)result;
     }
 
-    internal static unsafe std.jq* bwu(std.jq* iterator, int _Off)
+    internal static unsafe std.jq* IteratorAdvance(std.jq* iterator, int _Off)
     {
         *((int*)iterator + 1) = (*((int*)iterator + 1) + _Off);
         return iterator;
@@ -985,7 +985,7 @@ internal partial class Module1
 
     }
 
-    internal static unsafe void bxg(std.dz* allocator, int* _Ptr, int* value)
+    internal static unsafe void construct(std.dz* allocator, int* _Ptr, int* value)
     {
         int* original = _Ptr;
         bool constructed = false;
@@ -1006,7 +1006,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bxh(std.ji* allocator, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
+    internal static unsafe void construct(std.ji* allocator, IsotopeGrouper.Peak** _Ptr, IsotopeGrouper.Peak** value)
     {
         IsotopeGrouper.Peak** original = _Ptr;
         bool constructed = false;
@@ -1132,7 +1132,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int bxu(IsotopeGrouper_008.IsotopeCluster* cluster)
+    internal static unsafe int GetClusterSize(IsotopeGrouper_008.IsotopeCluster* cluster)
     {
         // Reads the third 32-bit field of the cluster.
         return *((int*)cluster + 2);
