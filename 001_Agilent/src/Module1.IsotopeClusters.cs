@@ -398,7 +398,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsDiffer(std.kd* a, std.kd* _Right) {
         // Iterators compare by the position at offset 8. This returns true when they differ.
-        return (((byte)((*(int*)((nint)a + 8)) == (*(int*)((nint)_Right + 8)) ? 1 : 0)) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)a + 8) != *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe uint cbk(std.km* a) {
@@ -407,7 +407,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsDiffer(std.kf* a, std.kf* _Right) {
-        return (((byte)((*(int*)((nint)a + 8)) == (*(int*)((nint)_Right + 8)) ? 1 : 0)) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)a + 8) != *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe IsotopeGrouper_008.PeakList* cbx(std.kh* a) {
@@ -416,7 +416,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsDiffer(std.ki* a, std.ki* _Right) {
-        return (((byte)((*(int*)((nint)a + 8)) == (*(int*)((nint)_Right + 8)) ? 1 : 0)) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)a + 8) != *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe std.jx* InitIterator(std.jx* a) {
@@ -431,7 +431,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsDiffer(std.jx* a, std.jx* _Right) {
-        return (((byte)((*(int*)a) == (*(int*)_Right) ? 1 : 0)) == 0 ? 1 : 0) != 0;
+        return *(int*)a != *(int*)_Right;
     }
 
     internal static unsafe std.kj* Construct(std.kj* a) {
@@ -620,7 +620,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsEqual(std.kd* a, std.kd* _Right) {
-        return (((byte)(*(int*)((nint)a + 8) == *(int*)((nint)_Right + 8) ? 1 : 0)) != 0);
+        return *(int*)((nint)a + 8) == *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe void AssignContainer(std.kd* a, std.lg* _Pdeque) {
@@ -648,7 +648,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsEqual(std.kf* a, std.kf* _Right) {
-        return (((byte)(*(int*)((nint)a + 8) == *(int*)((nint)_Right + 8) ? 1 : 0)) != 0);
+        return *(int*)((nint)a + 8) == *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe void AssignContainer(std.kf* a, std.li* _Pdeque) {
@@ -695,7 +695,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsEqual(std.ki* a, std.ki* _Right) {
-        return (((byte)(*(int*)((nint)a + 8) == *(int*)((nint)_Right + 8) ? 1 : 0)) != 0);
+        return *(int*)((nint)a + 8) == *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe std.jx* InitIterator(std.jx* a, std.ky* _Pnode, std.kx* _Plist) {
@@ -705,7 +705,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorsEqual(std.jx* a, std.jx* _Right) {
-        return (((byte)((*(int*)a) == (*(int*)_Right) ? 1 : 0)) != 0);
+        return *(int*)a == *(int*)_Right;
     }
 
     internal static unsafe std.jw* cel(std.jw* a) {
@@ -866,7 +866,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool empty(std.kb* a) {
-        return (((byte)(*(int*)((nint)a + 16) == 0 ? 1 : 0)) != 0);
+        return *(int*)((nint)a + 16) == 0;
     }
 
     internal static unsafe IsotopeGrouper_008.IsotopeCluster* allocate(std.la* a, uint _Count) {
@@ -932,7 +932,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool empty(std.km* a) {
-        return (((byte)(*(int*)((nint)a + 16) == 0 ? 1 : 0)) != 0);
+        return *(int*)((nint)a + 16) == 0;
     }
 
     /// <summary>
@@ -982,7 +982,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool empty(std.kn* a) {
-        return (((byte)(*(int*)((nint)a + 16) == 0 ? 1 : 0)) != 0);
+        return *(int*)((nint)a + 16) == 0;
     }
 
     internal static unsafe IsotopeGrouper_008.PeakList* allocate(std.lj* a, uint _Count) {
