@@ -9,7 +9,7 @@ internal partial class Module1
         return (uint)(*(int*)((byte*)a + 8) - 1) & _Off;
     }
 
-    internal static unsafe std.bs* AddRef(std.bs* a)
+    internal static unsafe std.bs* IteratorIncrement(std.bs* a)
     {
         *(int*)((byte*)a + 8) = *(int*)((byte*)a + 8) + 1;
         return a;
@@ -116,7 +116,7 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.bu* AddRefToThis(std.bu* a)
+    internal static unsafe std.bu* IteratorIncrement(std.bu* a)
     {
         *(int*)((byte*)a + 8) = *(int*)((byte*)a + 8) + 1;
         return a;
